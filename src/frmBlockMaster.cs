@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using Shared;
 using Search;
-using NumberGen;
+using static NumberGenerator.NumberGen;
 using WMsg;
 using WSecurity;
 using DevExpress.XtraTreeList.Nodes;

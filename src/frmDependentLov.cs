@@ -22,7 +22,7 @@ namespace NumberGenerator
         /// The template and dependent-block datasets are copied, so changes made here never reach
         /// the caller's datasets. Tools is shared.
         /// </summary>
-        public frmDependentLov(ref DataSet roDsTempl, ref DataSet roDsDepBlock, ref Tools roTools)
+        public frmDependentLov(ref DataSet roDsTempl, ref DataSet roDsDepBlock, ref Shared.Tools roTools)
         {
             this.oDSTemplate = roDsTempl.Copy();
             this.oDsDepBlock = roDsDepBlock.Copy();
@@ -31,7 +31,7 @@ namespace NumberGenerator
         }
 
         #region Declarations
-        Tools oTools;
+        Shared.Tools oTools;
         int iTemplateID = 0;
         int iBlockId = 0;
         DataSet oDsLOV = new DataSet();

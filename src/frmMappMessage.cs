@@ -1,6 +1,6 @@
 namespace NumberGenerator
 {
-    using NumberGen;
+    using static NumberGenerator.NumberGen;
     using System;
     using System.ComponentModel;
     using System.Drawing;

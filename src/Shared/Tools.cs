@@ -22,6 +22,10 @@ namespace Shared
         public string ApplicationName;
         public string LoginName;
         public string sToken;
+        /// <summary>
+        /// Shows help windows, file messages and tells whether a file is in use.
+        /// </summary>
+        public ShowObj oIShowObj = new ShowObj();
 
         public Tools()
         {
