@@ -36,10 +36,7 @@ namespace Shared
                     foreach (DataTable oTable in oDsTables.Tables)
                         if (oTable.Rows.Count > 0) oDsShown.Tables.Add(oTable.Copy());
                 }
-                // frmHelpGrid is one of the module's forms; it is made by name so that Shared does
-                // not depend on the forms being built.
-                Type oFormType = typeof(ShowObj).Assembly.GetType("NumberGenerator.frmHelpGrid", true);
-                using (Form oFrmHelpGrid = (Form)Activator.CreateInstance(oFormType, sMessage, oDsShown))
+                using (Form oFrmHelpGrid = new NumberGenerator.frmHelpGrid(sMessage, oDsShown))
                 {
                     oFrmHelpGrid.StartPosition = FormStartPosition.CenterScreen;
                     if (oFrmHelpGrid.ShowDialog() == DialogResult.OK)
