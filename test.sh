@@ -11,4 +11,5 @@ if [ -n "$missing" ]; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $missing
 fi
 bash db/start.sh
-xvfb-run -a dotnet test tests/NumberGenerator.Tests
+# a test left waiting on a window must not hold the run forever
+timeout 30m xvfb-run -a dotnet test tests/NumberGenerator.Tests

@@ -484,11 +484,6 @@ namespace NumberGenerator
                     return iRet;
                 }
                 DataTable oDt = oDsBlocks.Tables[0];
-                if (oDt.Rows.Count == 0)
-                {
-                    sErr = "Add at least one block to the template.";
-                    return iRet;
-                }
 
                 iProcessId = (eOperation == NumberGen.DBOperation.Add) ? 0 : 1;
                 oCNumberGenerator = new Nucleus_GateWay.cNumberGenerator(ref oTools);
