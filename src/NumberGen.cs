@@ -2215,8 +2215,8 @@ namespace NumberGenerator
         }
 
         /// <summary>
-        /// Tells the generator which object now owns the number. Failures are logged only and not
-        /// passed on to the caller.
+        /// Tells the generator which object now owns the number. Returns 1 once it is recorded; a
+        /// failure is logged and gives -1.
         /// </summary>
         public int Update_ObjectInfo(int iTemplate_id, string sGenNo, int iObjectId, Shared.NucleusEnumerators.Nucleus_Objects eObjType)
         {
@@ -2233,6 +2233,7 @@ namespace NumberGenerator
                 {
                     throw new Exception(rsMsg);
                 }
+                num = 1;
             }
             catch (Exception exception)
             {

@@ -469,6 +469,8 @@ namespace NumberGenerator
                         goto FuncEnd;
                     }
                     iChk = oTools.GetNextID("NEXT_BLOCK_ID", "COUNTERS_MASTER", ref iNextBlockId, ref csErr);
+                    if (iChk != 1)
+                        throw new Exception(csErr);
                     if (iChk == 1)
                     {
                         try

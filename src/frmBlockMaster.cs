@@ -218,7 +218,7 @@ namespace NumberGenerator
                 // checked rows.
                 dsTemp.Tables.Add(oDsBlockDetails.Tables[0].Clone());
                 DataRow[] dr = oDsBlockDetails.Tables[0].Select("blkSelect=1");
-                if (dr == null)
+                if (dr.Length == 0)
                 {
                     System.Windows.Forms.MessageBox.Show(MsgManager.GetMessage("M_2833"), oTools.ApplicationName,
                     System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);

@@ -692,7 +692,7 @@ namespace NumberGenerator
                         DataSet dsTempSelectedBlks = new DataSet();
                         dsTempSelectedBlks = oDsSelectedBlks.Copy();
                         dsTempSelectedBlks.Tables[0].DefaultView.Sort = "DISPLAY_ORDER";
-                        DataTable dtSortedTable = oDsSelectedBlks.Tables[0].DefaultView.ToTable();
+                        DataTable dtSortedTable = dsTempSelectedBlks.Tables[0].DefaultView.ToTable();
 
 
                         //Get the no. of blocks selected
@@ -705,7 +705,7 @@ namespace NumberGenerator
 
                         foreach (DataRow row in dtSortedTable.Rows)
                         {
-                            string sTemp = string.Empty;
+                            string sTemp = row["BLK_NEW_VALUE"].ToString();
                             if (row["BLK_NEW_VALUE"].ToString() != "")
                             {
                                 if (row["BLOCK_TYPE"].ToString().ToUpper() == "DATE")

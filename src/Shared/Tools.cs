@@ -33,6 +33,7 @@ namespace Shared
             LoginName = ConfigurationManager.AppSettings["LoginName"];
             ApplicationName = ConfigurationManager.AppSettings["ApplicationName"];
             sToken = SignIn.SignIn.Issue(LoginName);
+            ModalDialogs.Install();
         }
 
         /// <summary>
@@ -149,7 +150,10 @@ namespace Shared
             try
             {
                 Native.Open();
-                using (MySqlCommand oCmd = new MySqlCommand("UPDATE `" + sCounterTable + "` SET `" + sCounterColumn + "` = LAST_INSERT_ID(`" + sCounterColumn + "`) + 1; SELECT LAST_INSERT_ID();", Native))
+                using (MySqlCommand oCmd = new MySqlCommand("UPDATE `" + sCounterTable + "` SET `" + sCounterColumn + "` = LAST_INSERT_ID(`" + sCounterColumn + "`) + 1", Native))
+                    if (oCmd.ExecuteNonQuery() != 1)
+                        throw new Exception("The counter " + sCounterColumn + " of " + sCounterTable + " has no row.");
+                using (MySqlCommand oCmd = new MySqlCommand("SELECT LAST_INSERT_ID()", Native))
                     iId = Convert.ToInt32(oCmd.ExecuteScalar());
                 return 1;
             }
