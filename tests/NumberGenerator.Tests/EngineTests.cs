@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using MySqlConnector;
 using Nucleus_GateWay;
 using Shared;
 using Xunit;
@@ -21,7 +20,7 @@ namespace NumberGenerator.Tests
         public EngineTests()
         {
             Cleanup();
-            Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, DEFAULT_VALUE, QUERY) VALUES " +
+            Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, DEFAULT_VALUE, QUERY) VALUES " +
                 "(9101, 'T4_SER', 'T4 serial', 'Autogenerate', 4, 'Numeric', NULL, NULL), " +
                 "(9102, 'T4_ABC', 'T4 fixed', 'Manual', 3, 'Alphabet', 'ABC', NULL), " +
                 "(9103, 'T4_DEPT', 'T4 department', 'Manual', 6, 'Alphabet', NULL, NULL), " +
@@ -47,7 +46,7 @@ namespace NumberGenerator.Tests
             Assert.Equal(1, Generate(9101, ref sNo, iCounter: 1));
             Assert.Equal("0004-ABC", sNo);
 
-            DataTable oRows = Query("SELECT GEN_NO, IS_DELETED, OBJ_TYPE FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9101 ORDER BY GEN_NO");
+            DataTable oRows = Db.Query("SELECT GEN_NO, IS_DELETED, OBJ_TYPE FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9101 ORDER BY GEN_NO");
             Assert.Equal(new[] { "0001-ABC|0|13", "0002-ABC|0|13", "0004-ABC|0|13" },
                 oRows.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1] + "|" + r[2]).ToArray());
         }
@@ -61,15 +60,15 @@ namespace NumberGenerator.Tests
             Assert.Equal(1, Generate(9101, ref sNo));
             Assert.Equal(1, Generate(9101, ref sNo));
             Assert.Equal(-1, Generate(9101, ref sNo));
-            Assert.Equal(2, Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9101"));
+            Assert.Equal(2, Db.Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9101"));
         }
 
         [Fact]
         public void A_dependent_autogenerate_block_counts_per_value_of_the_block_it_depends_on()
         {
             Template(9102, "9103,1,3,1,,", "9101,2,3,0,1,999");
-            Exec("UPDATE NGEN_TEMPLATE_DETAILS SET MAPPING_FIELD = 'DEPT' WHERE TEMPLATE_ID = 9102 AND BLOCK_ID = 9103");
-            Exec("INSERT INTO NGEN_BLOCK_LINKS (TEMPLATE_ID, BLOCK_ID, DEPENDENT_BLOCK_ID) VALUES (9102, 9101, 9103)");
+            Db.Exec("UPDATE NGEN_TEMPLATE_DETAILS SET MAPPING_FIELD = 'DEPT' WHERE TEMPLATE_ID = 9102 AND BLOCK_ID = 9103");
+            Db.Exec("INSERT INTO NGEN_BLOCK_LINKS (TEMPLATE_ID, BLOCK_ID, DEPENDENT_BLOCK_ID) VALUES (9102, 9101, 9103)");
             string sNo = "";
 
             Assert.Equal(1, Generate(9102, ref sNo, "ENG"));
@@ -84,7 +83,7 @@ namespace NumberGenerator.Tests
         public void An_order_and_transmittal_type_count_from_their_START_SERIAL_NO()
         {
             Template(9103, "9101,1,3,1,1,999", "9102,2,3,1,,");
-            Exec("INSERT INTO ORDER_TRANS_AUTO_GEN_VALUES (ORDER_ID, TRANS_TYPE_CODE, NUM_TEMPLATE_ID, BLK_ID, START_SERIAL_NO) VALUES (9150, 'T4', 9103, 9101, 50)");
+            Db.Exec("INSERT INTO ORDER_TRANS_AUTO_GEN_VALUES (ORDER_ID, TRANS_TYPE_CODE, NUM_TEMPLATE_ID, BLK_ID, START_SERIAL_NO) VALUES (9150, 'T4', 9103, 9101, 50)");
             DataSet oNext = new DataSet();
             oNext.Tables.Add();
             oNext.Tables[0].Columns.Add("ORDER_ID", typeof(int));
@@ -124,9 +123,9 @@ namespace NumberGenerator.Tests
             cNumberGenerator oEngine = new cNumberGenerator(ref oTools);
 
             Assert.Equal(ReturnCode_Nucleus.Success, oEngine.UpdateNumberGenerationStatus("0002-ABC", 0, 9177, ref sErr));
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9101 AND GEN_NO = '0002-ABC' AND OBJ_TYPE = 0 AND OBJECT_ID = 9177"));
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9101 AND GEN_NO = '0002-ABC' AND OBJ_TYPE = 0 AND OBJECT_ID = 9177"));
 
-            Exec("UPDATE NGEN_NUMBER_DETAILS SET IS_DELETED = 1 WHERE TEMPLATE_ID = 9101 AND GEN_NO = '0001-ABC'");
+            Db.Exec("UPDATE NGEN_NUMBER_DETAILS SET IS_DELETED = 1 WHERE TEMPLATE_ID = 9101 AND GEN_NO = '0001-ABC'");
             DataSet oDs = new DataSet();
             Assert.Equal(ReturnCode_Nucleus.Success, oEngine.GetDeletedNumbers(9101, ref oDs, ref sErr));
             Assert.Equal(new[] { "GEN_NO" }, oDs.Tables[0].Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
@@ -168,7 +167,7 @@ namespace NumberGenerator.Tests
         public void GetWrenchValues_runs_the_dependent_query_with_the_tags_replaced()
         {
             Template(9105, "9103,1,3,1,,", "9105,2,3,0,,");
-            Exec("UPDATE NGEN_TEMPLATE_DETAILS SET DEPENDENT_QUERY = '*SELECT BLOCK_ID, BLOCK_DESC FROM NGEN_BLOCK_MASTER WHERE BLOCK_CODE = N''<#T4_DEPT#>''' WHERE TEMPLATE_ID = 9105 AND BLOCK_ID = 9105");
+            Db.Exec("UPDATE NGEN_TEMPLATE_DETAILS SET DEPENDENT_QUERY = '*SELECT BLOCK_ID, BLOCK_DESC FROM NGEN_BLOCK_MASTER WHERE BLOCK_CODE = N''<#T4_DEPT#>''' WHERE TEMPLATE_ID = 9105 AND BLOCK_ID = 9105");
             cNumberGenerator oEngine = new cNumberGenerator(ref oTools);
             string sErr = "";
             DataSet oInput = null, oOutput = null;
@@ -200,14 +199,14 @@ namespace NumberGenerator.Tests
 
             Assert.Equal(ReturnCode_Nucleus.Success, oEngine.ManageNumberingTemplate(0, ref oDs, ref sErr));
             int iTemplateId = Convert.ToInt32(oDs.Tables["INPUT_MAIN"].Rows[0]["TMPL_ID"]);
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = " + iTemplateId + " AND TEMPLATE_CODE = 'T4_NEW' AND MODULE_ID = 13 AND NO_OF_BLOCKS = 2"));
-            Assert.Equal(2, Count("SELECT COUNT(*) FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID = " + iTemplateId));
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID = " + iTemplateId + " AND BLOCK_ID = 9101 AND DEPENDENT_BLOCK_ID = 9103"));
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = " + iTemplateId + " AND TEMPLATE_CODE = 'T4_NEW' AND MODULE_ID = 13 AND NO_OF_BLOCKS = 2"));
+            Assert.Equal(2, Db.Count("SELECT COUNT(*) FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID = " + iTemplateId));
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID = " + iTemplateId + " AND BLOCK_ID = 9101 AND DEPENDENT_BLOCK_ID = 9103"));
 
             oEngine.GetSchemaManageNumberingTemplate(2, ref oDs, ref sErr);
             oDs.Tables["INPUT_MAIN"].Rows.Add(1, iTemplateId);
             Assert.Equal(ReturnCode_Nucleus.Success, oEngine.ManageNumberingTemplate(2, ref oDs, ref sErr));
-            Assert.Equal(0, Count("SELECT (SELECT COUNT(*) FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = " + iTemplateId + ") + (SELECT COUNT(*) FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID = " + iTemplateId +
+            Assert.Equal(0, Db.Count("SELECT (SELECT COUNT(*) FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = " + iTemplateId + ") + (SELECT COUNT(*) FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID = " + iTemplateId +
                 ") + (SELECT COUNT(*) FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID = " + iTemplateId + ")"));
         }
 
@@ -218,11 +217,11 @@ namespace NumberGenerator.Tests
         /// </summary>
         private void Template(int iTemplateId, params string[] sDetails)
         {
-            Exec("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_ID, TEMPLATE_CODE, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS) VALUES (" + iTemplateId + ", 'T4_" + iTemplateId + "', 'T4', 13, " + sDetails.Length + ")");
+            Db.Exec("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_ID, TEMPLATE_CODE, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS) VALUES (" + iTemplateId + ", 'T4_" + iTemplateId + "', 'T4', 13, " + sDetails.Length + ")");
             foreach (string sDetail in sDetails)
             {
                 string[] s = sDetail.Split(',').Select(v => v == "" ? "NULL" : v).ToArray();
-                Exec("INSERT INTO NGEN_TEMPLATE_DETAILS (TEMPLATE_ID, BLOCK_ID, POSITION, DISPLAY_ORDER, SEPERATOR, IS_INDEPENDENT, START_NO, END_NO, NEXT_NO) VALUES (" +
+                Db.Exec("INSERT INTO NGEN_TEMPLATE_DETAILS (TEMPLATE_ID, BLOCK_ID, POSITION, DISPLAY_ORDER, SEPERATOR, IS_INDEPENDENT, START_NO, END_NO, NEXT_NO) VALUES (" +
                     iTemplateId + "," + s[0] + "," + s[1] + "," + s[1] + "," + s[2] + "," + s[3] + "," + s[4] + "," + s[5] + ", 0)");
             }
         }
@@ -292,37 +291,15 @@ namespace NumberGenerator.Tests
 
         private void Cleanup()
         {
-            Exec("DELETE FROM NGEN_LIST_DEPENDENT_VALUES WHERE NGEN_LIST_ID IN (SELECT NGEN_LIST_ID FROM NGEN_LIST_VALUES WHERE BLOCK_ID BETWEEN 9100 AND 9199)");
-            Exec("DELETE FROM NGEN_LIST_VALUES WHERE BLOCK_ID BETWEEN 9100 AND 9199");
-            Exec("DELETE FROM NGEN_AUTO_COUNTERS WHERE BLOCK_ID BETWEEN 9100 AND 9199");
-            Exec("DELETE FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID BETWEEN 9101 AND 9105");
-            Exec("DELETE FROM NGEN_BLOCK_LINKS WHERE BLOCK_ID BETWEEN 9100 AND 9199");
-            Exec("DELETE FROM NGEN_TEMPLATE_DETAILS WHERE BLOCK_ID BETWEEN 9100 AND 9199");
-            Exec("DELETE FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID BETWEEN 9101 AND 9105 OR LEFT(TEMPLATE_CODE, 3) = 'T4_'");
-            Exec("DELETE FROM ORDER_TRANS_AUTO_GEN_VALUES WHERE ORDER_ID = 9150");
-            Exec("DELETE FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID BETWEEN 9100 AND 9199");
-        }
-
-        private void Exec(string sSql)
-        {
-            using (MySqlConnection oCon = oTools.Native.Clone())
-            {
-                oCon.Open();
-                new MySqlCommand(sSql, oCon).ExecuteNonQuery();
-            }
-        }
-
-        private DataTable Query(string sSql)
-        {
-            DataTable oTable = new DataTable();
-            using (MySqlConnection oCon = oTools.Native.Clone())
-                new MySqlDataAdapter(sSql, oCon).Fill(oTable);
-            return oTable;
-        }
-
-        private int Count(string sSql)
-        {
-            return Convert.ToInt32(Query(sSql).Rows[0][0]);
+            Db.Exec("DELETE FROM NGEN_LIST_DEPENDENT_VALUES WHERE NGEN_LIST_ID IN (SELECT NGEN_LIST_ID FROM NGEN_LIST_VALUES WHERE BLOCK_ID BETWEEN 9100 AND 9199)");
+            Db.Exec("DELETE FROM NGEN_LIST_VALUES WHERE BLOCK_ID BETWEEN 9100 AND 9199");
+            Db.Exec("DELETE FROM NGEN_AUTO_COUNTERS WHERE BLOCK_ID BETWEEN 9100 AND 9199");
+            Db.Exec("DELETE FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID BETWEEN 9101 AND 9105");
+            Db.Exec("DELETE FROM NGEN_BLOCK_LINKS WHERE BLOCK_ID BETWEEN 9100 AND 9199");
+            Db.Exec("DELETE FROM NGEN_TEMPLATE_DETAILS WHERE BLOCK_ID BETWEEN 9100 AND 9199");
+            Db.Exec("DELETE FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID BETWEEN 9101 AND 9105 OR LEFT(TEMPLATE_CODE, 3) = 'T4_'");
+            Db.Exec("DELETE FROM ORDER_TRANS_AUTO_GEN_VALUES WHERE ORDER_ID = 9150");
+            Db.Exec("DELETE FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID BETWEEN 9100 AND 9199");
         }
 
         #endregion

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using MySqlConnector;
 using Shared;
 using Xunit;
 using MessageType = Shared.Enumerators.MessagesDialog.MessageType;
@@ -23,7 +22,7 @@ namespace NumberGenerator.Tests
         public GenerationJobTests()
         {
             Cleanup();
-            Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, DEFAULT_VALUE) VALUES " +
+            Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, DEFAULT_VALUE) VALUES " +
                 "(9501, 'T7G_FIX', 'T7G fixed', 'Manual', 3, 'Alphabet', 'T7G'), " +
                 "(9502, 'T7G_SER', 'T7G serial', 'Autogenerate', 4, 'Numeric', NULL), " +
                 "(9503, 'T7G_DEPT', 'T7G department', 'Manual', 6, 'Alphabet', NULL), " +
@@ -50,7 +49,7 @@ namespace NumberGenerator.Tests
             Assert.Equal(1, oNumberGen.Generate(9501, "TEMPLATE", Type.Missing, ref sNo, ref sErr, null, true, ref oDsUpdateFlag, ref iTemplate));
             Assert.Equal("T7G-0001", sNo);
             Assert.Equal(9501, iTemplate);
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9501 AND GEN_NO = 'T7G-0001' AND IS_DELETED = 0"));
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9501 AND GEN_NO = 'T7G-0001' AND IS_DELETED = 0"));
 
             // Deleted numbers are not offered, and a template that needs the user gives no number.
             Assert.Equal(1, oNumberGen.UpdateDeletedStatusOfGeneratedNumber(9501, "T7G-0001", 1, ref sErr));
@@ -63,7 +62,7 @@ namespace NumberGenerator.Tests
             Assert.Empty(oSeen);
             Assert.Equal("T7G-0002", sNo);
             Assert.Equal("", sNo2);
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9502"));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9502"));
         }
 
         [Fact]
@@ -77,16 +76,16 @@ namespace NumberGenerator.Tests
             List<string> oSeen = Modal.Run(() =>
                 new NumberGen(ref oTools).Generate(9503, "TEMPLATE", Type.Missing, ref sNo, ref sErr, null, false, ref oDsUpdateFlag, ref iTemplate),
                 Steps(f => PressValueButton(f, 0),
-                    f => sPreview = Find<TextBox>(f, "txtGenNo").Text,
-                    f => Find<Button>(f, "btnOk").PerformClick()),
-                Steps(f => Find<TextBox>(f, "txtValue").Text = "ENG", Modal.Press("OK")));
+                    f => sPreview = Modal.Find<TextBox>(f, "txtGenNo").Text,
+                    f => Modal.Find<Button>(f, "btnOk").PerformClick()),
+                Steps(f => Modal.Find<TextBox>(f, "txtValue").Text = "ENG", Modal.Press("OK")));
 
             Assert.True(oFailure == null, oFailure + " | " + string.Join(" ## ", oSeen));
             Assert.Equal(2, oSeen.Count);
             Assert.Equal("ENG-T7G", sPreview);
             Assert.Equal("ENG-T7G", sNo);
             Assert.Equal(9503, iTemplate);
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9503 AND GEN_NO = 'ENG-T7G'"));
+            Assert.Equal(1, Db.Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9503 AND GEN_NO = 'ENG-T7G'"));
         }
 
         [Fact]
@@ -102,9 +101,9 @@ namespace NumberGenerator.Tests
             Modal.Run(() =>
                 new NumberGen(ref oTools).Generate(9504, "TEMPLATE", Type.Missing, ref sNo, ref sErr, null, false, ref oDsUpdateFlag, ref iTemplate),
                 Steps(f => PressValueButton(f, 0),
-                    f => sPreview = Find<TextBox>(f, "txtGenNo").Text,
-                    f => Find<Button>(f, "btnCancel").PerformClick()),
-                Steps(f => Find<TextBox>(f, "txtValue").Text = "ENG", Modal.Press("OK")));
+                    f => sPreview = Modal.Find<TextBox>(f, "txtGenNo").Text,
+                    f => Modal.Find<Button>(f, "btnCancel").PerformClick()),
+                Steps(f => Modal.Find<TextBox>(f, "txtValue").Text = "ENG", Modal.Press("OK")));
 
             Assert.True(oFailure == null, oFailure + "");
             Assert.Equal("T7G/ENG", sPreview);
@@ -126,13 +125,13 @@ namespace NumberGenerator.Tests
             Modal.Run(() =>
                 new NumberGen(ref oTools).Generate(9505, "TEMPLATE", 9550, 3, null, Type.Missing, ref oDsUpdateFlag, ref sErr, ref iTemplate),
                 Steps(f => PressValueButton(f, 1),
-                    f => Find<Button>(f, "btnOk").PerformClick()));
+                    f => Modal.Find<Button>(f, "btnOk").PerformClick()));
 
             Assert.True(oFailure == null, oFailure + "");
             Assert.Equal(9505, iTemplate);
             Assert.Equal(new[] { "0|9550|9505|T7G-0001|0", "1|9550|9505|T7G-0002|0", "2|9550|9505|T7G-0003|0" },
                 oDsUpdateFlag.Tables[1].Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray());
-            Assert.Equal(3, Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9505 AND GEN_NO IN ('T7G-0001', 'T7G-0002', 'T7G-0003')"));
+            Assert.Equal(3, Db.Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9505 AND GEN_NO IN ('T7G-0001', 'T7G-0002', 'T7G-0003')"));
 
             oDsUpdateFlag = null;
             List<string> oSeen = Modal.Run(() =>
@@ -142,7 +141,7 @@ namespace NumberGenerator.Tests
             Assert.Equal(2, oSeen.Count);
             Assert.Equal("Number Generator | " + WMsg.MsgManager.GetMessage("M_2233"), oSeen[1]);
             Assert.True(oDsUpdateFlag.Tables.Count < 2);
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9506"));
+            Assert.Equal(0, Db.Count("SELECT COUNT(*) FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9506"));
         }
 
         #endregion
@@ -177,15 +176,15 @@ namespace NumberGenerator.Tests
             List<string> oSeen = Modal.Run(() =>
                 Assert.Equal(1, oNumberGen.Generate(9507, "TEMPLATE", Type.Missing, ref sNo, ref sErr, null, false, ref oDsUpdateFlag, ref iTemplate)),
                 Steps(Modal.Press("Yes")),
-                Steps(f => SelectRow(f, "grdDelNos", "GEN_NO", "T7G-0002"), f => Find<Button>(f, "btnOk").PerformClick()));
+                Steps(f => SelectRow(f, "grdDelNos", "GEN_NO", "T7G-0002"), f => Modal.Find<Button>(f, "btnOk").PerformClick()));
 
             Assert.True(oFailure == null, oFailure + " | " + string.Join(" ## ", oSeen));
             Assert.Equal(2, oSeen.Count);
             Assert.Equal("T7G-0002", sNo);
             Assert.Equal(9507, iTemplate);
-            Assert.Equal(1, Count("SELECT IS_DELETED FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9507 AND GEN_NO = 'T7G-0002'"));
+            Assert.Equal(1, Db.Count("SELECT IS_DELETED FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9507 AND GEN_NO = 'T7G-0002'"));
             Assert.Equal(1, oNumberGen.Update_Status(oDsUpdateFlag));
-            Assert.Equal(0, Count("SELECT IS_DELETED FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9507 AND GEN_NO = 'T7G-0002'"));
+            Assert.Equal(0, Db.Count("SELECT IS_DELETED FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9507 AND GEN_NO = 'T7G-0002'"));
 
             Assert.True(oNumberGen.HasDeletedNumbers(9507));
             Assert.Equal(1, oNumberGen.UpdateDeletedStatusOfGeneratedNumber(9507, "T7G-0001", 0, ref sErr));
@@ -207,7 +206,7 @@ namespace NumberGenerator.Tests
             oNumberGen.Generate(9508, "TEMPLATE", Type.Missing, ref sNo, ref sErr, null, true, ref oDsUpdateFlag, ref iTemplate);
 
             Assert.Equal(1, oNumberGen.Update_ObjectInfo(9508, "T7G-0001", 9577, NucleusEnumerators.Nucleus_Objects.DOCUMENT));
-            Assert.Equal("0|9577|0", RowText(Query("SELECT OBJ_TYPE, OBJECT_ID, IS_DELETED FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9508 AND GEN_NO = 'T7G-0001'").Rows[0]));
+            Assert.Equal("0|9577|0", RowText(Db.Query("SELECT OBJ_TYPE, OBJECT_ID, IS_DELETED FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9508 AND GEN_NO = 'T7G-0001'").Rows[0]));
             Assert.Equal(-1, oNumberGen.Update_ObjectInfo(9508, "T7G-0099", 9577, NucleusEnumerators.Nucleus_Objects.DOCUMENT));
 
             Assert.Equal(1, oNumberGen.UpdateDeletedStatusOfGeneratedNumber(NumberGen.ObjectType.DOCUMENT_NUMBER, "T7G-0001", 1, ref sErr));
@@ -222,7 +221,7 @@ namespace NumberGenerator.Tests
         public void The_autogenerate_blocks_of_an_order_come_with_their_start_and_a_start_past_the_end_is_refused_until_corrected()
         {
             Template(9509, "9501,1,1,3,,", "9502,2,2,3,1,99", "9504,3,3,3,1,500");
-            Exec("INSERT INTO ORDER_TRANS_AUTO_GEN_VALUES (ORDER_ID, TRANS_TYPE_CODE, NUM_TEMPLATE_ID, BLK_ID, START_SERIAL_NO) VALUES (9550, 'T7G', 9509, 9502, 120)");
+            Db.Exec("INSERT INTO ORDER_TRANS_AUTO_GEN_VALUES (ORDER_ID, TRANS_TYPE_CODE, NUM_TEMPLATE_ID, BLK_ID, START_SERIAL_NO) VALUES (9550, 'T7G', 9509, 9502, 120)");
             NumberGen oNumberGen = new NumberGen(ref oTools);
             DataSet oDsBlocks = null, oDsErr = new DataSet();
             string sErr = "";
@@ -239,9 +238,9 @@ namespace NumberGenerator.Tests
             // The list window refuses OK (No to the details), the user lowers the start to 50.
             frmListofAutogeneratedBlocks oForm = new frmListofAutogeneratedBlocks("T7G 9509", 9509, oDsBlocks, ref oTools);
             List<string> oSeen = Modal.Run(() => oForm.ShowDialog(),
-                Steps(f => Find<Button>(f, "btnOK").PerformClick(),
+                Steps(f => Modal.Find<Button>(f, "btnOK").PerformClick(),
                     f => SetSpinCell(f, "grdAutogeneratedBlocks", "BLOCK_ID", "9502", "START_SERIAL_NO", 50),
-                    f => Find<Button>(f, "btnOK").PerformClick()),
+                    f => Modal.Find<Button>(f, "btnOK").PerformClick()),
                 Steps(Modal.Press("No")));
 
             Assert.True(oFailure == null, oFailure + " | " + string.Join(" ## ", oSeen));
@@ -263,11 +262,11 @@ namespace NumberGenerator.Tests
 
             List<string> oSeen = Modal.Run(() =>
                 Assert.Equal(1, oNumberGen.ShowRememberMessage(false, MessageType.NumberGenerator_Template_with_deleted_numbers, 9510, ref bYes)),
-                Steps(f => Find<CheckBox>(f, "chkMappDisabled").Checked = true, Modal.Press("Yes")));
+                Steps(f => Modal.Find<CheckBox>(f, "chkMappDisabled").Checked = true, Modal.Press("Yes")));
             Assert.True(oFailure == null, oFailure + "");
             Assert.Single(oSeen);
             Assert.True(bYes);
-            Assert.Equal("1|0", RowText(Query("SELECT DELETED_NUMBERS_MSG, DELETED_NUMBERS_SWITCH_MSG FROM NGEN_MESSAGE_SETTING WHERE LOGIN_NAME = 't7g_a' AND TMPL_ID = 9510").Rows[0]));
+            Assert.Equal("1|0", RowText(Db.Query("SELECT DELETED_NUMBERS_MSG, DELETED_NUMBERS_SWITCH_MSG FROM NGEN_MESSAGE_SETTING WHERE LOGIN_NAME = 't7g_a' AND TMPL_ID = 9510").Rows[0]));
 
             // Not asked again: the answer is No.
             oSeen = Modal.Run(() =>
@@ -277,9 +276,9 @@ namespace NumberGenerator.Tests
 
             // Another message of the same login and template is still asked, and kept on the same row.
             oSeen = Modal.Run(() => oNumberGen.ShowRememberMessage(false, MessageType.YesNoCancel, 9510, ref bYes),
-                Steps(f => Find<CheckBox>(f, "chkMappDisabled").Checked = true, Modal.Press("Yes")));
+                Steps(f => Modal.Find<CheckBox>(f, "chkMappDisabled").Checked = true, Modal.Press("Yes")));
             Assert.Single(oSeen);
-            Assert.Equal("1|1", RowText(Query("SELECT DELETED_NUMBERS_MSG, DELETED_NUMBERS_SWITCH_MSG FROM NGEN_MESSAGE_SETTING WHERE LOGIN_NAME = 't7g_a' AND TMPL_ID = 9510").Rows[0]));
+            Assert.Equal("1|1", RowText(Db.Query("SELECT DELETED_NUMBERS_MSG, DELETED_NUMBERS_SWITCH_MSG FROM NGEN_MESSAGE_SETTING WHERE LOGIN_NAME = 't7g_a' AND TMPL_ID = 9510").Rows[0]));
 
             // Another login is asked.
             oTools.LoginName = "t7g_b";
@@ -288,7 +287,7 @@ namespace NumberGenerator.Tests
             Assert.True(oFailure == null, oFailure + "");
             Assert.Single(oSeen);
             Assert.False(bYes);
-            Assert.Equal("0|0", RowText(Query("SELECT DELETED_NUMBERS_MSG, DELETED_NUMBERS_SWITCH_MSG FROM NGEN_MESSAGE_SETTING WHERE LOGIN_NAME = 't7g_b' AND TMPL_ID = 9510").Rows[0]));
+            Assert.Equal("0|0", RowText(Db.Query("SELECT DELETED_NUMBERS_MSG, DELETED_NUMBERS_SWITCH_MSG FROM NGEN_MESSAGE_SETTING WHERE LOGIN_NAME = 't7g_b' AND TMPL_ID = 9510").Rows[0]));
         }
 
         #endregion
@@ -300,11 +299,11 @@ namespace NumberGenerator.Tests
         /// </summary>
         private void Template(int iTemplateId, params string[] sDetails)
         {
-            Exec("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_ID, TEMPLATE_CODE, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS) VALUES (" + iTemplateId + ", 'T7G_" + iTemplateId + "', 'T7G " + iTemplateId + "', 13, " + sDetails.Length + ")");
+            Db.Exec("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_ID, TEMPLATE_CODE, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS) VALUES (" + iTemplateId + ", 'T7G_" + iTemplateId + "', 'T7G " + iTemplateId + "', 13, " + sDetails.Length + ")");
             foreach (string sDetail in sDetails)
             {
                 string[] s = sDetail.Split(',').Select(v => v == "" ? "NULL" : v).ToArray();
-                Exec("INSERT INTO NGEN_TEMPLATE_DETAILS (TEMPLATE_ID, BLOCK_ID, POSITION, DISPLAY_ORDER, SEPERATOR, IS_INDEPENDENT, START_NO, END_NO, NEXT_NO) VALUES (" +
+                Db.Exec("INSERT INTO NGEN_TEMPLATE_DETAILS (TEMPLATE_ID, BLOCK_ID, POSITION, DISPLAY_ORDER, SEPERATOR, IS_INDEPENDENT, START_NO, END_NO, NEXT_NO) VALUES (" +
                     iTemplateId + "," + s[0] + "," + s[1] + "," + s[2] + "," + s[3] + ", 1," + s[4] + "," + s[5] + ", 0)");
             }
         }
@@ -352,7 +351,7 @@ namespace NumberGenerator.Tests
         /// </summary>
         private static void PressValueButton(Form oForm, int iRow)
         {
-            DataGridView dgv = Find<Control>(oForm, "grdctrlSelectedBlks").Controls.OfType<DataGridView>().First();
+            DataGridView dgv = Modal.Find<Control>(oForm, "grdctrlSelectedBlks").Controls.OfType<DataGridView>().First();
             int iCol = dgv.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "BLK_NEW_VALUE").Index;
             dgv.CurrentCell = dgv[iCol, iRow];
             dgv.BeginEdit(false);
@@ -365,7 +364,7 @@ namespace NumberGenerator.Tests
         /// </summary>
         private static void SelectRow(Form oForm, string sGrid, string sField, string sValue)
         {
-            DataGridView dgv = Find<Control>(oForm, sGrid).Controls.OfType<DataGridView>().First();
+            DataGridView dgv = Modal.Find<Control>(oForm, sGrid).Controls.OfType<DataGridView>().First();
             int iCol = dgv.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == sField).Index;
             int iRow = dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(dgv[iCol, r.Index].Value) == sValue).Index;
             dgv.CurrentCell = dgv[iCol, iRow];
@@ -376,7 +375,7 @@ namespace NumberGenerator.Tests
         /// </summary>
         private static void SetSpinCell(Form oForm, string sGrid, string sKeyField, string sKey, string sField, decimal dValue)
         {
-            DataGridView dgv = Find<Control>(oForm, sGrid).Controls.OfType<DataGridView>().First();
+            DataGridView dgv = Modal.Find<Control>(oForm, sGrid).Controls.OfType<DataGridView>().First();
             int iKey = dgv.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == sKeyField).Index;
             int iCol = dgv.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == sField).Index;
             int iRow = dgv.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(dgv[iKey, r.Index].Value) == sKey).Index;
@@ -390,43 +389,16 @@ namespace NumberGenerator.Tests
             return string.Join("|", oRow.ItemArray);
         }
 
-        private static T Find<T>(Control oParent, string sName) where T : Control
-        {
-            return Modal.All(oParent).OfType<T>().First(c => c.Name == sName);
-        }
-
         private void Cleanup()
         {
-            Exec("DELETE FROM NGEN_MESSAGE_SETTING WHERE TMPL_ID BETWEEN 9500 AND 9599");
-            Exec("DELETE FROM NGEN_AUTO_COUNTERS WHERE TEMPLATE_ID BETWEEN 9500 AND 9599");
-            Exec("DELETE FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID BETWEEN 9500 AND 9599");
-            Exec("DELETE FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID BETWEEN 9500 AND 9599");
-            Exec("DELETE FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID BETWEEN 9500 AND 9599");
-            Exec("DELETE FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID BETWEEN 9500 AND 9599");
-            Exec("DELETE FROM ORDER_TRANS_AUTO_GEN_VALUES WHERE ORDER_ID = 9550");
-            Exec("DELETE FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID BETWEEN 9500 AND 9599");
-        }
-
-        private void Exec(string sSql)
-        {
-            using (MySqlConnection oCon = oTools.Native.Clone())
-            {
-                oCon.Open();
-                new MySqlCommand(sSql, oCon).ExecuteNonQuery();
-            }
-        }
-
-        private DataTable Query(string sSql)
-        {
-            DataTable oTable = new DataTable();
-            using (MySqlConnection oCon = oTools.Native.Clone())
-                new MySqlDataAdapter(sSql, oCon).Fill(oTable);
-            return oTable;
-        }
-
-        private int Count(string sSql)
-        {
-            return Convert.ToInt32(Query(sSql).Rows[0][0]);
+            Db.Exec("DELETE FROM NGEN_MESSAGE_SETTING WHERE TMPL_ID BETWEEN 9500 AND 9599");
+            Db.Exec("DELETE FROM NGEN_AUTO_COUNTERS WHERE TEMPLATE_ID BETWEEN 9500 AND 9599");
+            Db.Exec("DELETE FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID BETWEEN 9500 AND 9599");
+            Db.Exec("DELETE FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID BETWEEN 9500 AND 9599");
+            Db.Exec("DELETE FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID BETWEEN 9500 AND 9599");
+            Db.Exec("DELETE FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID BETWEEN 9500 AND 9599");
+            Db.Exec("DELETE FROM ORDER_TRANS_AUTO_GEN_VALUES WHERE ORDER_ID = 9550");
+            Db.Exec("DELETE FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID BETWEEN 9500 AND 9599");
         }
 
         #endregion

@@ -40,7 +40,7 @@ namespace NumberGenerator.Tests
             List<string> seen = Modal.Run(() => Press(oMaster, "tsmAdd"), Later(f => SaveBlock(f, "T7M_NEW", "Manual", "Alphabet", 4, null)), Modal.Press("OK"));
 
             Assert.Equal(new[] { "The block was saved successfully." }, Messages(seen));
-            DataTable oDt = Query("SELECT BLOCK_ID, BLOCK_DESC, BLOCK_TYPE, DATA_TYPE, LENGTH FROM NGEN_BLOCK_MASTER WHERE BLOCK_CODE = @code", "T7M_NEW");
+            DataTable oDt = Db.Query("SELECT BLOCK_ID, BLOCK_DESC, BLOCK_TYPE, DATA_TYPE, LENGTH FROM NGEN_BLOCK_MASTER WHERE BLOCK_CODE = @p0", "T7M_NEW");
             Assert.Equal("T7M_NEW block|Manual|Alphabet|4", string.Join("|", oDt.Rows[0].ItemArray.Skip(1)));
             Assert.Equal(new[] { oDt.Rows[0]["BLOCK_ID"].ToString() }, ListedBlockIds(oMaster, "T7M_NEW"));
 
@@ -56,27 +56,27 @@ namespace NumberGenerator.Tests
             }
             Assert.Contains("NEXT_BLOCK_ID", Messages(seen).Single());
             Assert.Empty(ListedBlockIds(oMaster, "T7M_BAD"));
-            Assert.Empty(Query("SELECT BLOCK_ID FROM NGEN_BLOCK_MASTER WHERE BLOCK_CODE = @code", "T7M_BAD").Rows);
+            Assert.Empty(Db.Query("SELECT BLOCK_ID FROM NGEN_BLOCK_MASTER WHERE BLOCK_CODE = @p0", "T7M_BAD").Rows);
         }
 
         [Fact]
         public void Remove_in_block_master_deletes_a_checked_unused_block()
         {
-            Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9401, 'T7M_FREE', 'T7M unused', 'Manual', 3, 'Alphabet', 0)");
+            Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9401, 'T7M_FREE', 'T7M unused', 'Manual', 3, 'Alphabet', 0)");
             frmBlockMaster oMaster = OpenBlockMaster();
             CheckBlock(oMaster, "T7M_FREE");
 
             List<string> seen = Modal.Run(() => Press(oMaster, "tsmRemove"), Modal.Press("Yes"), Modal.Press("OK"));
 
             Assert.Equal(new[] { "Are you sure you want to delete the selected block(s)?", "The selected block(s) were deleted successfully." }, Messages(seen));
-            Assert.Empty(Query("SELECT BLOCK_ID FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID = @id", 9401).Rows);
+            Assert.Empty(Db.Query("SELECT BLOCK_ID FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID = @p0", 9401).Rows);
             Assert.Empty(ListedBlockIds(oMaster, "T7M_FREE"));
         }
 
         [Fact]
         public void Create_template_in_block_master_asks_for_checked_blocks_and_opens_the_editor_with_them()
         {
-            Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9405, 'T7M_PART', 'T7M part', 'Manual', 3, 'Alphabet', 0)");
+            Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9405, 'T7M_PART', 'T7M part', 'Manual', 3, 'Alphabet', 0)");
             frmBlockMaster oMaster = OpenBlockMaster();
 
             List<string> seen = Modal.Run(() => Press(oMaster, "tsmCreateTemplate"));
@@ -86,7 +86,7 @@ namespace NumberGenerator.Tests
             string[] sEditorBlocks = null;
             Modal.Run(() => Press(oMaster, "tsmCreateTemplate"), f =>
             {
-                sEditorBlocks = Find<DataGridView>(f, "dgvBlocks").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)["BLOCK_CODE"].ToString()).ToArray();
+                sEditorBlocks = Modal.Find<DataGridView>(f, "dgvBlocks").Rows.Cast<DataGridViewRow>().Select(r => ((DataRowView)r.DataBoundItem)["BLOCK_CODE"].ToString()).ToArray();
                 f.DialogResult = DialogResult.Cancel;
             });
             Assert.Equal(new[] { "T7M_PART" }, sEditorBlocks);
@@ -95,20 +95,20 @@ namespace NumberGenerator.Tests
         [Fact]
         public void Add_in_template_master_saves_the_template_made_in_the_editor_and_lists_it()
         {
-            Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9402, 'T7M_DEPT', 'T7M department', 'Manual', 3, 'Alphabet', 0)");
+            Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9402, 'T7M_DEPT', 'T7M department', 'Manual', 3, 'Alphabet', 0)");
             frmTemplateMaster oMaster = OpenTemplateMaster();
 
             Modal.Run(() => Press(oMaster, "tsmAdd"), Later(f =>
             {
-                Find<TextBox>(f, "txtCode").Text = "T7M_ADD";
-                Find<TextBox>(f, "txtDesc").Text = "T7M added";
-                Find<ComboBox>(f, "cboModule").SelectedIndex = 13;
-                Find<ComboBox>(f, "cboBlocks").SelectedValue = 9402;
-                Find<Button>(f, "btnAddBlock").PerformClick();
+                Modal.Find<TextBox>(f, "txtCode").Text = "T7M_ADD";
+                Modal.Find<TextBox>(f, "txtDesc").Text = "T7M added";
+                Modal.Find<ComboBox>(f, "cboModule").SelectedIndex = 13;
+                Modal.Find<ComboBox>(f, "cboBlocks").SelectedValue = 9402;
+                Modal.Find<Button>(f, "btnAddBlock").PerformClick();
                 Ok(f, "btnOK", "btnCancel");
             }));
 
-            DataTable oDt = Query("SELECT TEMPLATE_ID, MODULE_ID, NO_OF_BLOCKS FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_CODE = @code", "T7M_ADD");
+            DataTable oDt = Db.Query("SELECT TEMPLATE_ID, MODULE_ID, NO_OF_BLOCKS FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_CODE = @p0", "T7M_ADD");
             Assert.Equal("13|1", oDt.Rows[0]["MODULE_ID"] + "|" + oDt.Rows[0]["NO_OF_BLOCKS"]);
             Assert.Equal(new[] { oDt.Rows[0]["TEMPLATE_ID"] + "|T7M added" }, ListedTemplates(oMaster, "T7M_ADD"));
         }
@@ -116,10 +116,10 @@ namespace NumberGenerator.Tests
         [Fact]
         public void Remove_in_template_master_deletes_the_selected_template()
         {
-            Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9403, 'T7M_SER', 'T7M serial', 'Manual', 3, 'Alphabet', 0)");
-            Exec("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_CODE, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS, IS_HIDDEN) VALUES ('T7M_DEL', 'T7M to remove', 13, 1, 0)");
-            int iTemplateId = Convert.ToInt32(Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_CODE = @code", "T7M_DEL").Rows[0][0]);
-            Exec("INSERT INTO NGEN_TEMPLATE_DETAILS (TEMPLATE_ID, BLOCK_ID, POSITION, DISPLAY_ORDER, IS_INDEPENDENT, SEPERATOR) VALUES (" + iTemplateId + ", 9403, 1, 1, 1, 5)");
+            Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9403, 'T7M_SER', 'T7M serial', 'Manual', 3, 'Alphabet', 0)");
+            Db.Exec("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_CODE, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS, IS_HIDDEN) VALUES ('T7M_DEL', 'T7M to remove', 13, 1, 0)");
+            int iTemplateId = Convert.ToInt32(Db.Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_CODE = @p0", "T7M_DEL").Rows[0][0]);
+            Db.Exec("INSERT INTO NGEN_TEMPLATE_DETAILS (TEMPLATE_ID, BLOCK_ID, POSITION, DISPLAY_ORDER, IS_INDEPENDENT, SEPERATOR) VALUES (" + iTemplateId + ", 9403, 1, 1, 1, 5)");
             frmTemplateMaster oMaster = OpenTemplateMaster();
             DataGridView oGrid = Grid(oMaster, "xtlTemplateDetails");
             oGrid.CurrentCell = oGrid[CodeColumn(oGrid, "TEMPLATE_CODE"), RowOf(oGrid, "TEMPLATE_CODE", "T7M_DEL")];
@@ -127,17 +127,17 @@ namespace NumberGenerator.Tests
             List<string> seen = Modal.Run(() => Press(oMaster, "tsmRemove"), Modal.Press("Yes"));
 
             Assert.Equal(new[] { "Are you sure you want to remove the selected numbering template?" }, Messages(seen));
-            Assert.Empty(Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = @id", iTemplateId).Rows);
-            Assert.Empty(Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID = @id", iTemplateId).Rows);
+            Assert.Empty(Db.Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = @p0", iTemplateId).Rows);
+            Assert.Empty(Db.Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID = @p0", iTemplateId).Rows);
             Assert.Empty(ListedTemplates(oMaster, "T7M_DEL"));
         }
 
         [Fact]
         public void Get_Template_hands_back_the_template_searched_by_code()
         {
-            Exec("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_CODE, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS, IS_HIDDEN) VALUES ('T7M_A_OTHER', 'T7M other', 13, 1, 0)");
-            Exec("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_CODE, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS, IS_HIDDEN) VALUES ('T7M_PICK', 'T7M picked', 13, 1, 0)");
-            int iPickId = Convert.ToInt32(Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_CODE = @code", "T7M_PICK").Rows[0][0]);
+            Db.Exec("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_CODE, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS, IS_HIDDEN) VALUES ('T7M_A_OTHER', 'T7M other', 13, 1, 0)");
+            Db.Exec("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_CODE, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS, IS_HIDDEN) VALUES ('T7M_PICK', 'T7M picked', 13, 1, 0)");
+            int iPickId = Convert.ToInt32(Db.Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_CODE = @p0", "T7M_PICK").Rows[0][0]);
             int iTemplateId = -1;
             string sDesc = "", sErr = "";
             int iRet = 0;
@@ -164,7 +164,7 @@ namespace NumberGenerator.Tests
             Modal.Run(() => Press(oMaster, "tsmAdd"),
                 Later(f => SaveBlock(f, "T7M_PRE", "Autogenerate", "Pre-defined", 5, () =>
                 {
-                    LinkLabel lnk = Find<LinkLabel>(f, "lnkConfigureTheValues");
+                    LinkLabel lnk = Modal.Find<LinkLabel>(f, "lnkConfigureTheValues");
                     typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lnk, new object[] { new LinkLabelLinkClickedEventArgs(lnk.Links[0]) });
                 })),
                 Later(f =>
@@ -173,12 +173,12 @@ namespace NumberGenerator.Tests
                     Press(f, "tbsNew");
                     Press(f, "tslClose");
                 }),
-                Later(f => { Find<TextBox>(f, "txtDes").Text = "AB"; Ok(f, "btnOk", "btncancel"); }),
-                Later(f => { Find<TextBox>(f, "txtDes").Text = "CD"; Ok(f, "btnOk", "btncancel"); }),
+                Later(f => { Modal.Find<TextBox>(f, "txtDes").Text = "AB"; Ok(f, "btnOk", "btncancel"); }),
+                Later(f => { Modal.Find<TextBox>(f, "txtDes").Text = "CD"; Ok(f, "btnOk", "btncancel"); }),
                 Modal.Press("OK"));
 
             string sBlockId = ListedBlockIds(oMaster, "T7M_PRE").Single();
-            Assert.Equal(new[] { "AB", "CD" }, Query("SELECT LOV_VALUE FROM BLOCK_PREDEFINED_LOV WHERE BLOCK_ID = @id ORDER BY BLOCK_LOV_ID", Convert.ToInt32(sBlockId))
+            Assert.Equal(new[] { "AB", "CD" }, Db.Query("SELECT LOV_VALUE FROM BLOCK_PREDEFINED_LOV WHERE BLOCK_ID = @p0 ORDER BY BLOCK_LOV_ID", Convert.ToInt32(sBlockId))
                 .Rows.Cast<DataRow>().Select(r => r[0].ToString()));
         }
 
@@ -208,11 +208,11 @@ namespace NumberGenerator.Tests
         /// </summary>
         private static void SaveBlock(Form oForm, string sCode, string sType, string sDataType, int iLength, Action oBeforeOk)
         {
-            Find<TextBox>(oForm, "txtBlockCode").Text = sCode;
-            Find<TextBox>(oForm, "txtBlockDesc").Text = sCode + " block";
-            Find<ComboBox>(oForm, "cboBlockType").SelectedItem = sType;
-            Find<ComboBox>(oForm, "cboDataType").SelectedItem = sDataType;
-            Find<NumericUpDown>(oForm, "nudBlockLength").Value = iLength;
+            Modal.Find<TextBox>(oForm, "txtBlockCode").Text = sCode;
+            Modal.Find<TextBox>(oForm, "txtBlockDesc").Text = sCode + " block";
+            Modal.Find<ComboBox>(oForm, "cboBlockType").SelectedItem = sType;
+            Modal.Find<ComboBox>(oForm, "cboDataType").SelectedItem = sDataType;
+            Modal.Find<NumericUpDown>(oForm, "nudBlockLength").Value = iLength;
             if (oBeforeOk != null)
                 oBeforeOk();
             Ok(oForm, "btnOk", "btnCancel");
@@ -221,9 +221,9 @@ namespace NumberGenerator.Tests
         /// <summary>Presses OK; a form that stays open (a refused entry) is cancelled, so the test goes on.</summary>
         private static void Ok(Form oForm, string sOk, string sCancel)
         {
-            Find<Button>(oForm, sOk).PerformClick();
+            Modal.Find<Button>(oForm, sOk).PerformClick();
             if (oForm.Visible)
-                Find<Button>(oForm, sCancel).PerformClick();
+                Modal.Find<Button>(oForm, sCancel).PerformClick();
         }
 
         /// <summary>The texts of the message boxes among the modal windows seen.</summary>
@@ -292,66 +292,35 @@ namespace NumberGenerator.Tests
             return (T)oForm.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oForm);
         }
 
-        private static T Find<T>(Form oForm, string sName) where T : Control
-        {
-            return (T)oForm.Controls.Find(sName, true).Single();
-        }
-
         // ---- the database ----
-
-        /// <summary>sSql with oValue as @id (an int) or @code (a string).</summary>
-        private DataTable Query(string sSql, object oValue)
-        {
-            DataTable oDt = new DataTable();
-            using (MySqlCommand oCmd = new MySqlCommand(sSql, oTools.Native.Clone()))
-            {
-                oCmd.Parameters.AddWithValue(oValue is int ? "@id" : "@code", oValue);
-                using (MySqlDataAdapter oAdapter = new MySqlDataAdapter(oCmd))
-                    oAdapter.Fill(oDt);
-            }
-            return oDt;
-        }
-
-        private void Exec(string sSql)
-        {
-            using (MySqlConnection oCon = oTools.Native.Clone())
-            using (MySqlCommand oCmd = new MySqlCommand(sSql, oCon))
-            {
-                oCmd.Parameters.AddWithValue("@prefix", "T7M_");
-                oCon.Open();
-                oCmd.ExecuteNonQuery();
-            }
-        }
 
         /// <summary>Sets the block counter (COUNTERS_MASTER) and returns its value before.</summary>
         private int SetCounter(int iValue)
         {
-            using (MySqlConnection oCon = oTools.Native.Clone())
+            using (MySqlConnection oCon = Db.Open())
+            using (MySqlTransaction oTrans = oCon.BeginTransaction())
+            using (MySqlCommand oCmd = new MySqlCommand("SELECT NEXT_BLOCK_ID FROM COUNTERS_MASTER FOR UPDATE", oCon, oTrans))
             {
-                oCon.Open();
-                using (MySqlTransaction oTrans = oCon.BeginTransaction())
-                using (MySqlCommand oCmd = new MySqlCommand("SELECT NEXT_BLOCK_ID FROM COUNTERS_MASTER FOR UPDATE", oCon, oTrans))
-                {
-                    int iOld = Convert.ToInt32(oCmd.ExecuteScalar());
-                    oCmd.CommandText = "UPDATE COUNTERS_MASTER SET NEXT_BLOCK_ID = @value";
-                    oCmd.Parameters.AddWithValue("@value", iValue);
-                    oCmd.ExecuteNonQuery();
-                    oTrans.Commit();
-                    return iOld;
-                }
+                int iOld = Convert.ToInt32(oCmd.ExecuteScalar());
+                oCmd.CommandText = "UPDATE COUNTERS_MASTER SET NEXT_BLOCK_ID = @p0";
+                oCmd.Parameters.AddWithValue("@p0", iValue);
+                oCmd.ExecuteNonQuery();
+                oTrans.Commit();
+                return iOld;
             }
         }
 
         /// <summary>Removes this class's rows: blocks 9400-9499 and everything coded "T7M_".</summary>
         private void Cleanup()
         {
-            string sTemplates = "SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE LEFT(TEMPLATE_CODE, 4) = @prefix";
-            string sBlocks = "SELECT BLOCK_ID FROM NGEN_BLOCK_MASTER WHERE LEFT(BLOCK_CODE, 4) = @prefix OR BLOCK_ID BETWEEN 9400 AND 9499";
-            Exec("DELETE FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID IN (" + sTemplates + ")");
-            Exec("DELETE FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID IN (" + sTemplates + ")");
-            Exec("DELETE FROM NGEN_TEMPLATE_MASTER WHERE LEFT(TEMPLATE_CODE, 4) = @prefix");
-            Exec("DELETE FROM BLOCK_PREDEFINED_LOV WHERE BLOCK_ID IN (" + sBlocks + ")");
-            Exec("DELETE FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID IN (SELECT BLOCK_ID FROM (" + sBlocks + ") AS B)");
+            string sPrefix = "T7M_";
+            string sTemplates = "SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE LEFT(TEMPLATE_CODE, 4) = @p0";
+            string sBlocks = "SELECT BLOCK_ID FROM NGEN_BLOCK_MASTER WHERE LEFT(BLOCK_CODE, 4) = @p0 OR BLOCK_ID BETWEEN 9400 AND 9499";
+            Db.Exec("DELETE FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID IN (" + sTemplates + ")", sPrefix);
+            Db.Exec("DELETE FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID IN (" + sTemplates + ")", sPrefix);
+            Db.Exec("DELETE FROM NGEN_TEMPLATE_MASTER WHERE LEFT(TEMPLATE_CODE, 4) = @p0", sPrefix);
+            Db.Exec("DELETE FROM BLOCK_PREDEFINED_LOV WHERE BLOCK_ID IN (" + sBlocks + ")", sPrefix);
+            Db.Exec("DELETE FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID IN (SELECT BLOCK_ID FROM (" + sBlocks + ") AS B)", sPrefix);
         }
     }
 }

@@ -54,6 +54,9 @@ namespace NumberGenerator.Tests
             return oForm => All(oForm).OfType<Button>().First(b => b.Text.Replace("&", "") == sText).PerformClick();
         }
 
+        /// <summary>
+        /// The controls inside oParent, at any depth, parents before their children.
+        /// </summary>
         public static IEnumerable<Control> All(Control oParent)
         {
             foreach (Control oChild in oParent.Controls)
@@ -61,6 +64,14 @@ namespace NumberGenerator.Tests
                 yield return oChild;
                 foreach (Control oGrandChild in All(oChild)) yield return oGrandChild;
             }
+        }
+
+        /// <summary>
+        /// The first control of type T named sName inside oParent, at any depth.
+        /// </summary>
+        public static T Find<T>(Control oParent, string sName) where T : Control
+        {
+            return All(oParent).OfType<T>().First(c => c.Name == sName);
         }
     }
 }

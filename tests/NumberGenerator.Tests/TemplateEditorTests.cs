@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using MySqlConnector;
 using Shared;
 using Xunit;
 
@@ -20,8 +19,8 @@ namespace NumberGenerator.Tests
         public TemplateEditorTests()
         {
             Cleanup();
-            Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9301, 'T6_DEPT', 'T6 department', 'Manual', 3, 'Alphabet', 0)");
-            Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9302, 'T6_SERIAL', 'T6 serial', 'Autogenerate', 4, 'Numeric', 0)");
+            Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9301, 'T6_DEPT', 'T6 department', 'Manual', 3, 'Alphabet', 0)");
+            Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9302, 'T6_SERIAL', 'T6 serial', 'Autogenerate', 4, 'Numeric', 0)");
         }
 
         public void Dispose()
@@ -39,7 +38,7 @@ namespace NumberGenerator.Tests
             Click(oForm, "btnOK");
 
             Assert.Equal(DialogResult.OK, oForm.DialogResult);
-            DataTable oMaster = Query("SELECT TEMPLATE_ID, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_CODE = @code", "T6_ADD");
+            DataTable oMaster = Db.Query("SELECT TEMPLATE_ID, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_CODE = @p0", "T6_ADD");
             Assert.Single(oMaster.Rows);
             int iTemplateId = Convert.ToInt32(oMaster.Rows[0]["TEMPLATE_ID"]);
             Assert.Equal("T6 added", oMaster.Rows[0]["TEMPLATE_DESC"]);
@@ -68,8 +67,8 @@ namespace NumberGenerator.Tests
             oForm.Show();
             FillNewTemplate(oForm, "T6_UPD", "T6 before");
             Click(oForm, "btnOK");
-            int iTemplateId = Convert.ToInt32(Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_CODE = @code", "T6_UPD").Rows[0][0]);
-            string sMasterBefore = RowText(Query("SELECT TEMPLATE_CODE, MODULE_ID, NO_OF_BLOCKS, IS_HIDDEN FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = @tmpl", iTemplateId).Rows[0]);
+            int iTemplateId = Convert.ToInt32(Db.Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_CODE = @p0", "T6_UPD").Rows[0][0]);
+            string sMasterBefore = RowText(Db.Query("SELECT TEMPLATE_CODE, MODULE_ID, NO_OF_BLOCKS, IS_HIDDEN FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = @p0", iTemplateId).Rows[0]);
             string[] sDetailsBefore = Details(iTemplateId).Rows.Cast<DataRow>().Select(RowText).ToArray();
             string[] sLinksBefore = Links(iTemplateId);
 
@@ -77,13 +76,13 @@ namespace NumberGenerator.Tests
             DataSet oDsCopy = oDsList.Copy();
             oForm = new frmCreateLinkNew(ref oTools, TemplateBlocks(iTemplateId), NumberGen.DBOperation.Update, iTemplateId, 13, ref oDsCopy);
             oForm.Show();
-            Assert.Equal("T6_UPD", Find<TextBox>(oForm, "txtCode").Text);
-            Find<TextBox>(oForm, "txtDesc").Text = "T6 after";
+            Assert.Equal("T6_UPD", Modal.Find<TextBox>(oForm, "txtCode").Text);
+            Modal.Find<TextBox>(oForm, "txtDesc").Text = "T6 after";
             Click(oForm, "btnOK");
 
             Assert.Equal(DialogResult.OK, oForm.DialogResult);
-            Assert.Equal("T6 after", Query("SELECT TEMPLATE_DESC FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = @tmpl", iTemplateId).Rows[0][0]);
-            Assert.Equal(sMasterBefore, RowText(Query("SELECT TEMPLATE_CODE, MODULE_ID, NO_OF_BLOCKS, IS_HIDDEN FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = @tmpl", iTemplateId).Rows[0]));
+            Assert.Equal("T6 after", Db.Query("SELECT TEMPLATE_DESC FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = @p0", iTemplateId).Rows[0][0]);
+            Assert.Equal(sMasterBefore, RowText(Db.Query("SELECT TEMPLATE_CODE, MODULE_ID, NO_OF_BLOCKS, IS_HIDDEN FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = @p0", iTemplateId).Rows[0]));
             Assert.Equal(sDetailsBefore, Details(iTemplateId).Rows.Cast<DataRow>().Select(RowText).ToArray());
             Assert.Equal(sLinksBefore, Links(iTemplateId));
 
@@ -108,8 +107,8 @@ namespace NumberGenerator.Tests
 
             Assert.Equal(-1, iRet);
             Assert.NotEqual("", (string)oArgs[0]);
-            Assert.Empty(Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_DESC = @code", "T6 no code").Rows);
-            Assert.Empty(Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_DETAILS WHERE BLOCK_ID IN (9301, 9302)", null).Rows);
+            Assert.Empty(Db.Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_DESC = @p0", "T6 no code").Rows);
+            Assert.Empty(Db.Query("SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_DETAILS WHERE BLOCK_ID IN (9301, 9302)").Rows);
             Assert.Equal(iRowsBefore, oDsList.Tables[0].Rows.Count);
         }
 
@@ -119,16 +118,16 @@ namespace NumberGenerator.Tests
         /// </summary>
         private void FillNewTemplate(Form oForm, string sCode, string sDesc)
         {
-            Find<TextBox>(oForm, "txtCode").Text = sCode;
-            Find<TextBox>(oForm, "txtDesc").Text = sDesc;
-            Find<ComboBox>(oForm, "cboModule").SelectedIndex = 13;
-            ComboBox cboBlocks = Find<ComboBox>(oForm, "cboBlocks");
+            Modal.Find<TextBox>(oForm, "txtCode").Text = sCode;
+            Modal.Find<TextBox>(oForm, "txtDesc").Text = sDesc;
+            Modal.Find<ComboBox>(oForm, "cboModule").SelectedIndex = 13;
+            ComboBox cboBlocks = Modal.Find<ComboBox>(oForm, "cboBlocks");
             cboBlocks.SelectedValue = 9301;
             Click(oForm, "btnAddBlock");
             cboBlocks.SelectedValue = 9302;
             Click(oForm, "btnAddBlock");
 
-            DataGridView dgvBlocks = Find<DataGridView>(oForm, "dgvBlocks");
+            DataGridView dgvBlocks = Modal.Find<DataGridView>(oForm, "dgvBlocks");
             Assert.Equal(2, dgvBlocks.Rows.Count);
             DataRowView drvDept = (DataRowView)dgvBlocks.Rows[0].DataBoundItem;
             DataRowView drvSerial = (DataRowView)dgvBlocks.Rows[1].DataBoundItem;
@@ -138,7 +137,7 @@ namespace NumberGenerator.Tests
             drvSerial["END_NO"] = 999;
             drvSerial["IS_INDEPENDENT"] = 0;
             dgvBlocks.CurrentCell = dgvBlocks.Rows[1].Cells[0];
-            CheckedListBox clbDependsOn = Find<CheckedListBox>(oForm, "clbDependsOn");
+            CheckedListBox clbDependsOn = Modal.Find<CheckedListBox>(oForm, "clbDependsOn");
             Assert.Equal(new object[] { "T6_DEPT" }, clbDependsOn.Items.Cast<object>().ToArray());
             clbDependsOn.SetItemChecked(0, true);
         }
@@ -184,13 +183,13 @@ namespace NumberGenerator.Tests
 
         private DataTable Details(int iTemplateId)
         {
-            return Query("SELECT BLOCK_ID, POSITION, DISPLAY_ORDER, IS_INDEPENDENT, START_NO, END_NO, NEXT_NO, SEPERATOR, DEPENDENT_QUERY, MAPPING_FIELD, REVERSE_MAPPING_FIELD " +
-                "FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID = @tmpl ORDER BY POSITION", iTemplateId);
+            return Db.Query("SELECT BLOCK_ID, POSITION, DISPLAY_ORDER, IS_INDEPENDENT, START_NO, END_NO, NEXT_NO, SEPERATOR, DEPENDENT_QUERY, MAPPING_FIELD, REVERSE_MAPPING_FIELD " +
+                "FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID = @p0 ORDER BY POSITION", iTemplateId);
         }
 
         private string[] Links(int iTemplateId)
         {
-            return Query("SELECT BLOCK_ID, DEPENDENT_BLOCK_ID FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID = @tmpl ORDER BY BLOCK_ID, DEPENDENT_BLOCK_ID", iTemplateId)
+            return Db.Query("SELECT BLOCK_ID, DEPENDENT_BLOCK_ID FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID = @p0 ORDER BY BLOCK_ID, DEPENDENT_BLOCK_ID", iTemplateId)
                 .Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]).ToArray();
         }
 
@@ -199,14 +198,9 @@ namespace NumberGenerator.Tests
             return string.Join("|", dr.ItemArray.Select(o => o.ToString()));
         }
 
-        private static T Find<T>(Form oForm, string sName) where T : Control
-        {
-            return (T)oForm.Controls.Find(sName, true).Single();
-        }
-
         private static void Click(Form oForm, string sButton)
         {
-            Find<Button>(oForm, sButton).PerformClick();
+            Modal.Find<Button>(oForm, sButton).PerformClick();
             Application.DoEvents();
         }
 
@@ -218,39 +212,16 @@ namespace NumberGenerator.Tests
             return oDs;
         }
 
-        /// <summary>sSql with oValue as @tmpl (an int) or @code (a string).</summary>
-        private DataTable Query(string sSql, object oValue)
-        {
-            DataTable oDt = new DataTable();
-            using (MySqlCommand oCmd = new MySqlCommand(sSql, oTools.Native.Clone()))
-            {
-                oCmd.Parameters.AddWithValue(oValue is int ? "@tmpl" : "@code", oValue);
-                using (MySqlDataAdapter oAdapter = new MySqlDataAdapter(oCmd))
-                    oAdapter.Fill(oDt);
-            }
-            return oDt;
-        }
-
-        private void Exec(string sSql)
-        {
-            using (MySqlConnection oCon = oTools.Native.Clone())
-            using (MySqlCommand oCmd = new MySqlCommand(sSql, oCon))
-            {
-                oCmd.Parameters.AddWithValue("@prefix", "T6_");
-                oCon.Open();
-                oCmd.ExecuteNonQuery();
-            }
-        }
-
         /// <summary>Removes this test's templates (code "T6_...") and blocks 9300-9399.</summary>
         private void Cleanup()
         {
-            string sMine = "SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE LEFT(TEMPLATE_CODE, 3) = @prefix OR TEMPLATE_DESC = 'T6 no code'";
-            Exec("DELETE FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID IN (" + sMine + ")");
-            Exec("DELETE FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID IN (" + sMine + ")");
-            Exec("DELETE FROM NGEN_TEMPLATE_DETAILS WHERE BLOCK_ID BETWEEN 9300 AND 9399");
-            Exec("DELETE FROM NGEN_TEMPLATE_MASTER WHERE LEFT(TEMPLATE_CODE, 3) = @prefix OR TEMPLATE_DESC = 'T6 no code'");
-            Exec("DELETE FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID BETWEEN 9300 AND 9399");
+            string sPrefix = "T6_";
+            string sMine = "SELECT TEMPLATE_ID FROM NGEN_TEMPLATE_MASTER WHERE LEFT(TEMPLATE_CODE, 3) = @p0 OR TEMPLATE_DESC = 'T6 no code'";
+            Db.Exec("DELETE FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID IN (" + sMine + ")", sPrefix);
+            Db.Exec("DELETE FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID IN (" + sMine + ")", sPrefix);
+            Db.Exec("DELETE FROM NGEN_TEMPLATE_DETAILS WHERE BLOCK_ID BETWEEN 9300 AND 9399");
+            Db.Exec("DELETE FROM NGEN_TEMPLATE_MASTER WHERE LEFT(TEMPLATE_CODE, 3) = @p0 OR TEMPLATE_DESC = 'T6 no code'", sPrefix);
+            Db.Exec("DELETE FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID BETWEEN 9300 AND 9399");
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using MySqlConnector;
 using Shared;
 using Xunit;
 
@@ -22,7 +21,7 @@ namespace NumberGenerator.Tests
         public ValueJobTests()
         {
             Cleanup();
-            Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, QUERY) VALUES " +
+            Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, QUERY) VALUES " +
                 "(9601, 'T7V_DEPT', 'T7V department', 'Manual', 3, 'Alphabet', NULL), " +
                 "(9602, 'T7V_LOVA', 'T7V discipline', 'LOV', 3, 'Alphabet', NULL), " +
                 "(9603, 'T7V_LOVN', 'T7V area', 'LOV', 3, 'Numeric', NULL), " +
@@ -30,12 +29,12 @@ namespace NumberGenerator.Tests
                 "(9605, 'T7V_WRD', 'T7V unit', 'WRENCH', 6, 'Alphabet', NULL), " +
                 "(9606, 'T7V_MAN', 'T7V free text', 'Manual', 4, 'Alphabet', NULL), " +
                 "(9607, 'T7V_MANN', 'T7V free number', 'Manual', 3, 'Numeric', NULL)");
-            Exec("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_ID, TEMPLATE_CODE, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS) VALUES (9601, 'T7V_ALL', 'T7V pickers', 13, 7)");
-            Exec("INSERT INTO NGEN_TEMPLATE_DETAILS (TEMPLATE_ID, BLOCK_ID, POSITION, DISPLAY_ORDER, IS_INDEPENDENT, SEPERATOR, DEPENDENT_QUERY) VALUES " +
+            Db.Exec("INSERT INTO NGEN_TEMPLATE_MASTER (TEMPLATE_ID, TEMPLATE_CODE, TEMPLATE_DESC, MODULE_ID, NO_OF_BLOCKS) VALUES (9601, 'T7V_ALL', 'T7V pickers', 13, 7)");
+            Db.Exec("INSERT INTO NGEN_TEMPLATE_DETAILS (TEMPLATE_ID, BLOCK_ID, POSITION, DISPLAY_ORDER, IS_INDEPENDENT, SEPERATOR, DEPENDENT_QUERY) VALUES " +
                 "(9601, 9601, 1, 1, 1, 3, NULL), (9601, 9602, 2, 2, 1, 3, NULL), (9601, 9603, 3, 3, 0, 3, NULL), (9601, 9604, 4, 4, 1, 3, NULL), " +
                 "(9601, 9605, 5, 5, 0, 3, '*SELECT CONCAT(''<#T7V_DEPT#>'', ''-01'') AS CODE, ''first'' AS NAME UNION ALL SELECT CONCAT(''<#T7V_DEPT#>'', ''-02''), ''second'''), " +
                 "(9601, 9606, 6, 6, 1, 3, NULL), (9601, 9607, 7, 7, 1, 3, NULL)");
-            Exec("INSERT INTO NGEN_BLOCK_LINKS (TEMPLATE_ID, BLOCK_ID, DEPENDENT_BLOCK_ID) VALUES (9601, 9603, 9601), (9601, 9605, 9601)");
+            Db.Exec("INSERT INTO NGEN_BLOCK_LINKS (TEMPLATE_ID, BLOCK_ID, DEPENDENT_BLOCK_ID) VALUES (9601, 9603, 9601), (9601, 9605, 9601)");
         }
 
         public void Dispose()
@@ -76,7 +75,7 @@ namespace NumberGenerator.Tests
             Assert.Equal("CCC", sLOV);
             Assert.Equal(new[] { "Alpha two|AAA", "Gamma|CCC" }, sShown);
             Assert.Equal(new[] { "AAA|Alpha two", "CCC|Gamma" }, Lov(LOVA));
-            Assert.Equal(iAaa, Convert.ToInt32(Query("SELECT NGEN_LIST_ID FROM NGEN_LIST_VALUES WHERE VALUE = 'AAA' AND BLOCK_ID = @p0", LOVA).Rows[0][0]));
+            Assert.Equal(iAaa, Convert.ToInt32(Db.Query("SELECT NGEN_LIST_ID FROM NGEN_LIST_VALUES WHERE VALUE = 'AAA' AND BLOCK_ID = @p0", LOVA).Rows[0][0]));
         }
 
         [Fact]
@@ -118,7 +117,7 @@ namespace NumberGenerator.Tests
             Assert.Equal(new[] { "ENG|T7V department" }, sDepBlocks);
             Assert.Equal(new[] { "Twelve|12" }, sFirst);
             Assert.Equal(new[] { "Twelve two|12", "Three|3" }, sShown);
-            Assert.Equal(new[] { "3|Three|9601=ENG", "7|Seven civil|9601=CIV" }, Query("SELECT L.VALUE, L.DESCRIPTION, D.BLOCK_ID, D.VALUE FROM NGEN_LIST_VALUES L " +
+            Assert.Equal(new[] { "3|Three|9601=ENG", "7|Seven civil|9601=CIV" }, Db.Query("SELECT L.VALUE, L.DESCRIPTION, D.BLOCK_ID, D.VALUE FROM NGEN_LIST_VALUES L " +
                 "LEFT JOIN NGEN_LIST_DEPENDENT_VALUES D ON D.NGEN_LIST_ID = L.NGEN_LIST_ID WHERE L.TEMPLATE_ID = @p0 AND L.BLOCK_ID = @p1 ORDER BY L.VALUE", TEMPLATE, LOVN)
                 .Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1] + "|" + r[2] + "=" + r[3]).ToArray());
         }
@@ -172,8 +171,8 @@ namespace NumberGenerator.Tests
             int iRet = 0;
             List<string> oSeen = Modal.Run(() => iRet = new NumberGen(ref oTools).SelectManualEntry(ref oDsClone, ref sLOV, ref sErr), Answer(f =>
             {
-                Find<TextBox>(f, "txtValue").Text = " AB1 ";
-                Find<Button>(f, "btnOK").PerformClick();
+                Modal.Find<TextBox>(f, "txtValue").Text = " AB1 ";
+                Modal.Find<Button>(f, "btnOK").PerformClick();
             }, e => oFault = e));
 
             Assert.Null(oFault);
@@ -194,15 +193,15 @@ namespace NumberGenerator.Tests
             // LENGTH 3: the spinner stops at 999.
             Modal.Run(() => oNumberGen.SelectManualEntry(ref oDsNumeric, ref sNumber, ref sErr), Answer(f =>
             {
-                NumericUpDown nudValue = Find<NumericUpDown>(f, "nudValue");
+                NumericUpDown nudValue = Modal.Find<NumericUpDown>(f, "nudValue");
                 nudValue.Value = 999;
                 nudValue.UpButton();
-                Find<Button>(f, "btnOK").PerformClick();
+                Modal.Find<Button>(f, "btnOK").PerformClick();
             }, e => oFault = e));
             Modal.Run(() => oNumberGen.SelectManualEntry(ref oDsText, ref sText, ref sErr), Answer(f =>
             {
-                Find<TextBox>(f, "txtValue").Text = "  ";
-                Find<Button>(f, "btnOK").PerformClick();
+                Modal.Find<TextBox>(f, "txtValue").Text = "  ";
+                Modal.Find<Button>(f, "btnOK").PerformClick();
             }, e => oFault = e));
 
             Assert.Null(oFault);
@@ -267,21 +266,16 @@ namespace NumberGenerator.Tests
         {
             return f =>
             {
-                Find<TextBox>(f, "txtDesc").Text = sDesc;
-                if (sValue != null) Find<TextBox>(f, "txtValue").Text = sValue;
-                if (dValue != null) Find<NumericUpDown>(f, "nudValue").Value = dValue.Value;
-                Button btnOK = Find<Button>(f, "btnOK");
+                Modal.Find<TextBox>(f, "txtDesc").Text = sDesc;
+                if (sValue != null) Modal.Find<TextBox>(f, "txtValue").Text = sValue;
+                if (dValue != null) Modal.Find<NumericUpDown>(f, "nudValue").Value = dValue.Value;
+                Button btnOK = Modal.Find<Button>(f, "btnOK");
                 f.BeginInvoke((Action)(() =>
                 {
                     btnOK.PerformClick();
                     if (f.Visible) f.Hide();
                 }));
             };
-        }
-
-        private static T Find<T>(Control oParent, string sName) where T : Control
-        {
-            return Modal.All(oParent).OfType<T>().First(c => c.Name == sName);
         }
 
         private static ToolStripItem Tool(Form f, string sName)
@@ -317,56 +311,28 @@ namespace NumberGenerator.Tests
 
         private int StoreLov(int iBlockId, string sValue, string sDesc, string sDept)
         {
-            Exec("INSERT INTO NGEN_LIST_VALUES (TEMPLATE_ID, BLOCK_ID, VALUE, DESCRIPTION) VALUES (@p0, @p1, @p2, @p3)", TEMPLATE, iBlockId, sValue, sDesc);
-            int iId = Convert.ToInt32(Query("SELECT MAX(NGEN_LIST_ID) FROM NGEN_LIST_VALUES WHERE TEMPLATE_ID = @p0", TEMPLATE).Rows[0][0]);
+            Db.Exec("INSERT INTO NGEN_LIST_VALUES (TEMPLATE_ID, BLOCK_ID, VALUE, DESCRIPTION) VALUES (@p0, @p1, @p2, @p3)", TEMPLATE, iBlockId, sValue, sDesc);
+            int iId = Convert.ToInt32(Db.Query("SELECT MAX(NGEN_LIST_ID) FROM NGEN_LIST_VALUES WHERE TEMPLATE_ID = @p0", TEMPLATE).Rows[0][0]);
             if (sDept != null)
-                Exec("INSERT INTO NGEN_LIST_DEPENDENT_VALUES (NGEN_LIST_ID, BLOCK_ID, VALUE) VALUES (@p0, @p1, @p2)", iId, DEPT, sDept);
+                Db.Exec("INSERT INTO NGEN_LIST_DEPENDENT_VALUES (NGEN_LIST_ID, BLOCK_ID, VALUE) VALUES (@p0, @p1, @p2)", iId, DEPT, sDept);
             return iId;
         }
 
         /// <summary>The block's stored values as "VALUE|DESCRIPTION", by value.</summary>
         private string[] Lov(int iBlockId)
         {
-            return Query("SELECT VALUE, DESCRIPTION FROM NGEN_LIST_VALUES WHERE TEMPLATE_ID = @p0 AND BLOCK_ID = @p1 ORDER BY VALUE", TEMPLATE, iBlockId)
+            return Db.Query("SELECT VALUE, DESCRIPTION FROM NGEN_LIST_VALUES WHERE TEMPLATE_ID = @p0 AND BLOCK_ID = @p1 ORDER BY VALUE", TEMPLATE, iBlockId)
                 .Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]).ToArray();
         }
 
         private void Cleanup()
         {
-            Exec("DELETE FROM NGEN_LIST_DEPENDENT_VALUES WHERE NGEN_LIST_ID IN (SELECT NGEN_LIST_ID FROM NGEN_LIST_VALUES WHERE TEMPLATE_ID = 9601)");
-            Exec("DELETE FROM NGEN_LIST_VALUES WHERE TEMPLATE_ID = 9601");
-            Exec("DELETE FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID = 9601");
-            Exec("DELETE FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID = 9601");
-            Exec("DELETE FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = 9601 OR LEFT(TEMPLATE_CODE, 4) = 'T7V_'");
-            Exec("DELETE FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID BETWEEN 9601 AND 9607");
-        }
-
-        private MySqlCommand Command(MySqlConnection oCon, string sSql, object[] oValues)
-        {
-            MySqlCommand oCmd = new MySqlCommand(sSql, oCon);
-            for (int i = 0; i < oValues.Length; i++)
-                oCmd.Parameters.AddWithValue("@p" + i, oValues[i] ?? DBNull.Value);
-            return oCmd;
-        }
-
-        private void Exec(string sSql, params object[] oValues)
-        {
-            using (MySqlConnection oCon = oTools.Native.Clone())
-            {
-                oCon.Open();
-                Command(oCon, sSql, oValues).ExecuteNonQuery();
-            }
-        }
-
-        private DataTable Query(string sSql, params object[] oValues)
-        {
-            using (MySqlConnection oCon = oTools.Native.Clone())
-            {
-                oCon.Open();
-                DataTable oTable = new DataTable();
-                new MySqlDataAdapter(Command(oCon, sSql, oValues)).Fill(oTable);
-                return oTable;
-            }
+            Db.Exec("DELETE FROM NGEN_LIST_DEPENDENT_VALUES WHERE NGEN_LIST_ID IN (SELECT NGEN_LIST_ID FROM NGEN_LIST_VALUES WHERE TEMPLATE_ID = 9601)");
+            Db.Exec("DELETE FROM NGEN_LIST_VALUES WHERE TEMPLATE_ID = 9601");
+            Db.Exec("DELETE FROM NGEN_BLOCK_LINKS WHERE TEMPLATE_ID = 9601");
+            Db.Exec("DELETE FROM NGEN_TEMPLATE_DETAILS WHERE TEMPLATE_ID = 9601");
+            Db.Exec("DELETE FROM NGEN_TEMPLATE_MASTER WHERE TEMPLATE_ID = 9601 OR LEFT(TEMPLATE_CODE, 4) = 'T7V_'");
+            Db.Exec("DELETE FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID BETWEEN 9601 AND 9607");
         }
     }
 }
