@@ -39,7 +39,7 @@ namespace Shared
         /// <summary>
         /// Runs each non-null "&lt;name&gt;,&lt;SQL&gt;" element, split on its first comma, and
         /// puts one table a statement into a new DataSet that replaces oDs. The name "*" gives
-        /// TS_Table&lt;i&gt;, i being the element's position.
+        /// TS_Table&lt;i&gt;, i being the table's position among the results.
         /// </summary>
         public int GetData(object oNative, string[] sSqls, ref DataSet oDs, ref string sErr)
         {
@@ -60,7 +60,7 @@ namespace Shared
                         continue;
                     int iComma = sSqls[i].IndexOf(',');
                     string sName = sSqls[i].Substring(0, iComma).Trim();
-                    DataTable oTable = new DataTable(sName == "*" ? "TS_Table" + i : sName);
+                    DataTable oTable = new DataTable(sName == "*" ? "TS_Table" + oDsResult.Tables.Count : sName);
                     using (MySqlCommand oCmd = new MySqlCommand(SqlServer.TSql.ToMariaDb(sSqls[i].Substring(iComma + 1)), oCon))
                     using (MySqlDataAdapter oDa = new MySqlDataAdapter(oCmd))
                         oDa.Fill(oTable);

@@ -20,9 +20,9 @@ namespace NumberGenerator.Tests
 
             Assert.Equal(1, oTools.GetData(oTools.Native, sSql, ref oDs, ref sErr));
             Assert.Equal(2, oDs.Tables.Count);
-            Assert.Equal(1, System.Convert.ToInt32(oDs.Tables["TS_Table1"].Rows[0]["A"]));
-            Assert.Empty(oDs.Tables["TS_Table2"].Rows);
-            Assert.True(oDs.Tables["TS_Table2"].Columns.Contains("TEMPLATE_CODE"));
+            Assert.Equal(1, System.Convert.ToInt32(oDs.Tables["TS_Table0"].Rows[0]["A"]));
+            Assert.Empty(oDs.Tables["TS_Table1"].Rows);
+            Assert.True(oDs.Tables["TS_Table1"].Columns.Contains("TEMPLATE_CODE"));
         }
 
         [Fact]
