@@ -271,6 +271,10 @@ namespace NumberGenerator
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
+                // Mono's NumericUpDown keeps a typed length in its text until it is validated.
+                decimal dLength;
+                if (decimal.TryParse(nudBlockLength.Text, out dLength))
+                    nudBlockLength.Value = Math.Max(nudBlockLength.Minimum, Math.Min(nudBlockLength.Maximum, dLength));
 
                 if (oTools.CompileSQL(txtBlockCode.Text.ToString()).Trim() == "")
                 {
@@ -1150,6 +1154,45 @@ namespace NumberGenerator
 
                 if (iChk == 1)
                     this.Close();
+            }
+            catch (Exception e1)
+            {
+                try
+                {
+                    oTools.ErrorLog(e1.ToString(), e1.Message, "", this.Name, "NumberGenerator");
+                }
+                catch
+                {
+                }
+                if (e1.Message.ToString() != "")
+                {
+                    MessageBox.Show(e1.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+            }
+        }
+
+        private void btnApply_Click(object sender, System.EventArgs e)
+        {
+            string sErr = string.Empty;
+            int iChk = -1;
+            sOper = "Apply";
+            try
+            {
+                if (dbOper == NumberGen.DBOperation.Add)
+                    iChk = InsertData(ref sErr);
+                else
+                    iChk = UpdateData(ref sErr);
+                if (iChk < 0)
+                    throw new Exception(sErr);
+
+                if (dbOper == NumberGen.DBOperation.Add)
+                {
+                    // The window now edits the block just saved; its pre-defined values are read
+                    // again from the database when they are configured next.
+                    iBlock_id = iABlkid;
+                    dbOper = NumberGen.DBOperation.Update;
+                    oDsPredefinedLovs = new DataSet();
+                }
             }
             catch (Exception e1)
             {

@@ -667,7 +667,7 @@ namespace NumberGenerator
 
                 OpenFileDialog openFileDialog = new OpenFileDialog();
                 openFileDialog.RestoreDirectory = true;
-                openFileDialog.Filter = "Excel files (*.xls)|*.xls";
+                openFileDialog.Filter = "Excel files (*.xls;*.xlsx)|*.xls;*.xlsx";
                 if (openFileDialog.ShowDialog() == DialogResult.Cancel)
                 {
                     // Cancelling is reported through the catch block, so it shows a warning and is

@@ -216,7 +216,9 @@ namespace NumberGenerator
                     if (oRow.Length != 0)
                     {
                         oRow[0]["LOV_VALUE"] = txtDes.Text;
-                        oRow[0]["STATUS"] = "U";
+                        // A row still to be created keeps "C": it has no BLOCK_LOV_ID to update yet.
+                        if (oRow[0]["STATUS"].ToString() != "C")
+                            oRow[0]["STATUS"] = "U";
                         // AcceptChanges leaves the row Unchanged, so only the STATUS column ("U"
                         // here, "C" for new rows) tells the caller which rows changed.
                         oDsLovs.AcceptChanges();

@@ -60,6 +60,36 @@ namespace NumberGenerator.Tests
         }
 
         [Fact]
+        public void Apply_saves_the_typed_length_keeps_the_window_and_a_second_Apply_and_OK_update_that_block()
+        {
+            frmBlockMaster oMaster = OpenBlockMaster();
+            Func<string> fnRows = () => string.Join(";", Db.Query("SELECT BLOCK_DESC, LENGTH FROM NGEN_BLOCK_MASTER WHERE BLOCK_CODE = @p0", "T7M_APP").Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]));
+            List<string> oAfterApply = new List<string>();
+            List<string> seen = Modal.Run(() => Press(oMaster, "tsmAdd"), Later(f =>
+            {
+                Modal.Find<TextBox>(f, "txtBlockCode").Text = "T7M_APP";
+                Modal.Find<TextBox>(f, "txtBlockDesc").Text = "first";
+                Modal.Find<ComboBox>(f, "cboBlockType").SelectedItem = "Manual";
+                Modal.Find<ComboBox>(f, "cboDataType").SelectedItem = "Alphabet";
+                // A typed length stays in the box's text until the box validates it.
+                Modal.Find<NumericUpDown>(f, "nudBlockLength").Text = "6";
+                Modal.Find<Button>(f, "btnApply").PerformClick();
+                oAfterApply.Add(fnRows() + (f.Visible ? " open" : " closed"));
+                Modal.Find<TextBox>(f, "txtBlockDesc").Text = "second";
+                Modal.Find<Button>(f, "btnApply").PerformClick();
+                oAfterApply.Add(fnRows() + (f.Visible ? " open" : " closed"));
+                Modal.Find<TextBox>(f, "txtBlockDesc").Text = "third";
+                Modal.Find<NumericUpDown>(f, "nudBlockLength").Text = "8";
+                Ok(f, "btnOk", "btnCancel");
+            }), Modal.Press("OK"), Modal.Press("OK"), Modal.Press("OK"));
+
+            Assert.Equal(new[] { "first|6 open", "second|6 open" }, oAfterApply);
+            Assert.Equal(new[] { "The block was saved successfully.", "The block was updated successfully.", "The block was updated successfully." }, Messages(seen));
+            Assert.Equal("third|8", fnRows());
+            Assert.Single(ListedBlockIds(oMaster, "T7M_APP"));
+        }
+
+        [Fact]
         public void Remove_in_block_master_deletes_a_checked_unused_block()
         {
             Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9401, 'T7M_FREE', 'T7M unused', 'Manual', 3, 'Alphabet', 0)");
@@ -171,14 +201,18 @@ namespace NumberGenerator.Tests
                 {
                     Press(f, "tbsNew");
                     Press(f, "tbsNew");
+                    Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gvLOVSelect").FocusedRowHandle = 0;
+                    Press(f, "tslEdit");
                     Press(f, "tslClose");
                 }),
                 Later(f => { Modal.Find<TextBox>(f, "txtDes").Text = "AB"; Ok(f, "btnOk", "btncancel"); }),
                 Later(f => { Modal.Find<TextBox>(f, "txtDes").Text = "CD"; Ok(f, "btnOk", "btncancel"); }),
+                // a value edited before the block is saved is still a value to create
+                Later(f => { Modal.Find<TextBox>(f, "txtDes").Text = "AX"; Ok(f, "btnOk", "btncancel"); }),
                 Modal.Press("OK"));
 
             string sBlockId = ListedBlockIds(oMaster, "T7M_PRE").Single();
-            Assert.Equal(new[] { "AB", "CD" }, Db.Query("SELECT LOV_VALUE FROM BLOCK_PREDEFINED_LOV WHERE BLOCK_ID = @p0 ORDER BY BLOCK_LOV_ID", Convert.ToInt32(sBlockId))
+            Assert.Equal(new[] { "AX", "CD" }, Db.Query("SELECT LOV_VALUE FROM BLOCK_PREDEFINED_LOV WHERE BLOCK_ID = @p0 ORDER BY BLOCK_LOV_ID", Convert.ToInt32(sBlockId))
                 .Rows.Cast<DataRow>().Select(r => r[0].ToString()));
         }
 
