@@ -148,10 +148,12 @@ namespace Nucleus_GateWay
         /// <summary>
         /// Makes one number of INPUT_MAIN's template from the blocks' values, records it and
         /// advances the counters, in one transaction; the number goes to INPUT_MAIN.GEN_NO.
+        /// iCounter is how many numbers a looping caller has made before this one: the stored
+        /// counters already count them, so the loop gets consecutive numbers.
         /// </summary>
         public ReturnCode_Nucleus GenerateNumber(ref DataSet roDs, ref string rsErr, int iCounter)
         {
-            return Generate(roDs, 1, false, iCounter, ref rsErr);
+            return Generate(roDs, 1, false, ref rsErr);
         }
 
         /// <summary>
@@ -159,12 +161,13 @@ namespace Nucleus_GateWay
         /// </summary>
         public ReturnCode_Nucleus GenerateNumberBulk(ref DataSet roDs, int iCount, ref string rsErr, int iCounter)
         {
-            return Generate(roDs, iCount, true, iCounter, ref rsErr);
+            return Generate(roDs, iCount, true, ref rsErr);
         }
 
         /// <summary>
         /// The value one AUTOGENERATE block (INPUT_MAIN.BLOCK_ID; the template's last one when
-        /// empty) would get with iCounter added, into INPUT_MAIN.GEN_NO. Nothing is consumed.
+        /// empty) gets from the next GenerateNumber with the same iCounter, into INPUT_MAIN.GEN_NO.
+        /// Nothing is consumed.
         /// </summary>
         public ReturnCode_Nucleus GetNextAutoNumber(ref DataSet roDs, ref string rsErr, int iCounter)
         {
@@ -186,7 +189,7 @@ namespace Nucleus_GateWay
                     }
                     long lNumber = 0;
                     string sKey = "", sValue = "";
-                    NextValue(oCon, null, iTemplateId, oBlock, InputValues(roDs), roDs.Tables["INPUT_DEPENDENT_DETAILS"], iCounter, ref lNumber, ref sKey, ref sValue);
+                    NextValue(oCon, null, iTemplateId, oBlock, InputValues(roDs), roDs.Tables["INPUT_DEPENDENT_DETAILS"], ref lNumber, ref sKey, ref sValue);
                     oMain["GEN_NO"] = sValue;
                 }
                 return ReturnCode_Nucleus.Success;
@@ -242,7 +245,7 @@ namespace Nucleus_GateWay
             }
         }
 
-        private ReturnCode_Nucleus Generate(DataSet oDs, int iCount, bool bBulk, int iCounter, ref string rsErr)
+        private ReturnCode_Nucleus Generate(DataSet oDs, int iCount, bool bBulk, ref string rsErr)
         {
             try
             {
@@ -258,10 +261,7 @@ namespace Nucleus_GateWay
                         throw new Exception("The numbering template " + iTemplateId.ToString() + " does not exist.");
                     List<string> oNumbers = new List<string>();
                     for (int i = 0; i < iCount; i++)
-                    {
-                        // Only the first number takes the caller's offset; the rest follow it.
-                        oNumbers.Add(MakeNumber(oCon, oTrans, iTemplateId, oModule, oDs, i == 0 ? Math.Max(iCounter, 0) : 0));
-                    }
+                        oNumbers.Add(MakeNumber(oCon, oTrans, iTemplateId, oModule, oDs));
                     oTrans.Commit();
                     oMain["GEN_NO"] = oNumbers[oNumbers.Count - 1];
                     if (bBulk)
@@ -282,7 +282,7 @@ namespace Nucleus_GateWay
         /// <summary>
         /// Builds, stores and counts one number inside the caller's transaction.
         /// </summary>
-        private string MakeNumber(MySqlConnection oCon, MySqlTransaction oTrans, int iTemplateId, object oModule, DataSet oDs, int iCounter)
+        private string MakeNumber(MySqlConnection oCon, MySqlTransaction oTrans, int iTemplateId, object oModule, DataSet oDs)
         {
             DataTable oBlocks = ReadBlocks(oCon, oTrans, iTemplateId);
             if (oBlocks.Rows.Count == 0)
@@ -301,7 +301,7 @@ namespace Nucleus_GateWay
                     long lNumber = 0;
                     string sKey = "";
                     sValue = "";
-                    NextValue(oCon, oTrans, iTemplateId, oBlock, oValues, oDs.Tables["INPUT_DEPENDENT_DETAILS"], iCounter, ref lNumber, ref sKey, ref sValue);
+                    NextValue(oCon, oTrans, iTemplateId, oBlock, oValues, oDs.Tables["INPUT_DEPENDENT_DETAILS"], ref lNumber, ref sKey, ref sValue);
                     oValues[iBlockId] = sValue;
                     oAdvance.Add(new object[] { iBlockId, sKey, lNumber + 1 });
                 }
@@ -337,13 +337,13 @@ namespace Nucleus_GateWay
 
         /// <summary>
         /// The next value of one AUTOGENERATE block: its counter's next number (the range start
-        /// when none was handed out yet) plus iCounter, within the range, padded to LENGTH, or the
+        /// when none was handed out yet), within the range, padded to LENGTH, or the
         /// n-th pre-defined value. The counter is the template detail's NEXT_NO, or a row of
         /// NGEN_AUTO_COUNTERS keyed by the order and transmittal type (when a reserved range
         /// exists for them) and, for a dependent block, by the values of the blocks it depends on.
         /// </summary>
         private void NextValue(MySqlConnection oCon, MySqlTransaction oTrans, int iTemplateId, DataRow oBlock, Dictionary<int, string> oValues, DataTable oDependent,
-            int iCounter, ref long rlNumber, ref string rsKey, ref string rsValue)
+            ref long rlNumber, ref string rsKey, ref string rsValue)
         {
             int iBlockId = Convert.ToInt32(oBlock["BLOCK_ID"]);
             long lStart = oBlock["START_NO"] == DBNull.Value ? 0 : Convert.ToInt64(oBlock["START_NO"]);
@@ -387,7 +387,7 @@ namespace Nucleus_GateWay
                 oNext = Command(oCon, oTrans, "SELECT NEXT_NO FROM NGEN_AUTO_COUNTERS WHERE TEMPLATE_ID = @tmpl AND BLOCK_ID = @blk AND COUNTER_KEY = @key" + (oTrans != null ? " FOR UPDATE" : ""),
                     "@tmpl", iTemplateId, "@blk", iBlockId, "@key", sKey).ExecuteScalar();
             long lNext = (oNext == null || oNext == DBNull.Value) ? lStart : Math.Max(Convert.ToInt64(oNext), lStart);
-            long lNumber = lNext + Math.Max(iCounter, 0);
+            long lNumber = lNext;
 
             if (oBlock["END_NO"] != DBNull.Value && lNumber > Convert.ToInt64(oBlock["END_NO"]))
                 throw new Exception("The block " + oBlock["BLOCK_CODE"].ToString() + " has no numbers left: " + lNumber.ToString() + " is past its end number " + oBlock["END_NO"].ToString() + ".");

@@ -34,20 +34,27 @@ namespace NumberGenerator.Tests
         }
 
         [Fact]
-        public void Autogenerate_counts_from_START_NO_padded_joined_by_the_separator_and_counter_skips()
+        public void Autogenerate_counts_from_START_NO_padded_joined_by_the_separator_and_a_looping_caller_gets_consecutive_numbers()
         {
             Template(9101, "9101,1,3,1,1,99", "9102,2,3,1,,");
             string sNo = "";
 
             Assert.Equal(1, Generate(9101, ref sNo));
             Assert.Equal("0001-ABC", sNo);
-            Assert.Equal(1, Generate(9101, ref sNo));
-            Assert.Equal("0002-ABC", sNo);
-            Assert.Equal(1, Generate(9101, ref sNo, iCounter: 1));
-            Assert.Equal("0004-ABC", sNo);
+
+            // A caller making three numbers in a row hands Generate the same counter each time.
+            NumberGen oNumberGen = new NumberGen(ref oTools);
+            string sErr = "";
+            string[] sLoop = new string[3];
+            int iNumCounter = 0, iTemplateId = 0;
+            DataSet oDsUpdateFlag = null;
+            for (int i = 0; i < sLoop.Length; i++)
+                Assert.Equal(1, oNumberGen.Generate(9101, "TEMPLATE", Type.Missing, ref sLoop[i], ref sErr, null, ref oDsUpdateFlag, ref iTemplateId, ref iNumCounter));
+            Assert.Equal(new[] { "0002-ABC", "0003-ABC", "0004-ABC" }, sLoop);
+            Assert.Equal(3, iNumCounter);
 
             DataTable oRows = Db.Query("SELECT GEN_NO, IS_DELETED, OBJ_TYPE FROM NGEN_NUMBER_DETAILS WHERE TEMPLATE_ID = 9101 ORDER BY GEN_NO");
-            Assert.Equal(new[] { "0001-ABC|0|13", "0002-ABC|0|13", "0004-ABC|0|13" },
+            Assert.Equal(new[] { "0001-ABC|0|13", "0002-ABC|0|13", "0003-ABC|0|13", "0004-ABC|0|13" },
                 oRows.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1] + "|" + r[2]).ToArray());
         }
 
@@ -107,9 +114,9 @@ namespace NumberGenerator.Tests
             Assert.Equal(1, Generate(9101, ref sNo));
 
             Assert.Equal("0002", NextAuto(9101, 9101, 0));
-            Assert.Equal("0003", NextAuto(9101, 9101, 1));
-            Assert.Equal("0002", NextAuto(9101, 9101, 0));
-            Assert.Equal(1, Generate(9101, ref sNo));
+            // A looping caller's counter: the preview is the number its next call makes.
+            Assert.Equal("0002", NextAuto(9101, 9101, 1));
+            Assert.Equal(1, Generate(9101, ref sNo, iCounter: 1));
             Assert.Equal("0002-ABC", sNo);
         }
 
