@@ -77,7 +77,11 @@ namespace NumberGenerator
                             gcl.OptionsColumn.ReadOnly = true;
                             gcl.Visible = true;
                             gcl.VisibleIndex = iIndex;
-                            gcl.Width = 200;
+                            // wide enough for the caption and the longest value to read whole
+                            int iWidth = TextRenderer.MeasureText(oCol.ColumnName, this.Font).Width;
+                            foreach (DataRow oRow in oDt.Rows)
+                                iWidth = Math.Max(iWidth, TextRenderer.MeasureText(oRow[oCol].ToString(), this.Font).Width);
+                            gcl.Width = iWidth + 16;
                             gvHelp.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { gcl });
                             iIndex++;
                         }

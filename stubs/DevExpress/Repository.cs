@@ -155,7 +155,8 @@ namespace DevExpress.StandIn
     {
         private class Nud : NumericUpDown
         {
-            internal decimal Committed { get { if (UserEdit) ValidateEditText(); return Value; } }
+            internal bool Typed;
+            internal decimal Committed { get { if (UserEdit || Typed) ValidateEditText(); return Value; } }
         }
         private readonly Nud nud = new Nud();
         public SpinEditor()
@@ -169,12 +170,13 @@ namespace DevExpress.StandIn
                 RepositoryItemSpinEdit item = Item as RepositoryItemSpinEdit;
                 if (item != null) item.RaiseValueChanged(this);
             };
-            nud.TextChanged += (s, e) => { if (!bLoading) ValueChangedByUser(); };
+            nud.TextChanged += (s, e) => { if (!bLoading) { nud.Typed = true; ValueChangedByUser(); } };
             Controls.Add(nud);
         }
         internal override void Load(object formattedValue)
         {
             RepositoryItemSpinEdit item = Item as RepositoryItemSpinEdit;
+            nud.Typed = false;
             nud.DecimalPlaces = (item != null && item.IsFloatValue) ? 2 : 0;
             nud.Minimum = (item != null && item.MaxValue > 0) ? 0 : decimal.MinValue;
             nud.Maximum = (item != null && item.MaxValue > 0) ? item.MaxValue : decimal.MaxValue;
@@ -183,6 +185,7 @@ namespace DevExpress.StandIn
             nud.Value = decimal.TryParse(s, out d) ? Math.Max(nud.Minimum, Math.Min(nud.Maximum, d)) : nud.Minimum < 0 ? 0 : nud.Minimum;
         }
         internal override object Current { get { return nud.Committed.ToString(CultureInfo.CurrentCulture); } }
+        internal override TextBox Box { get { foreach (Control c in nud.Controls) if (c is TextBox) return (TextBox)c; return null; } }
         internal override bool WantsKey(Keys key) { return key == Keys.Up || key == Keys.Down || base.WantsKey(key); }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); nud.Focus(); }
     }
@@ -204,6 +207,8 @@ namespace DevExpress.XtraEditors
         public object EditValue { get { return Current; } set { Text = value == null ? string.Empty : value.ToString(); } }
 
         internal virtual object Current { get { return Text; } }
+        /// <summary>The text box that takes the keys typed into the editor; null when there is none.</summary>
+        internal virtual TextBox Box { get { return null; } }
         internal virtual void Load(object formattedValue) { Text = formattedValue == null ? string.Empty : formattedValue.ToString(); }
         internal virtual bool WantsKey(Keys key)
         {
@@ -215,6 +220,7 @@ namespace DevExpress.XtraEditors
             bLoading = true;
             try { Load(formattedValue); } finally { bLoading = false; }
             bChanged = false;
+            if (Box != null) Box.SelectAll();
         }
         internal void ValueChangedByUser()
         {
@@ -249,7 +255,7 @@ namespace DevExpress.XtraEditors
             return WantsKey(keyData & Keys.KeyCode) || !dataGridViewWantsInputKey;
         }
         object IDataGridViewEditingControl.GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) { return Current; }
-        void IDataGridViewEditingControl.PrepareEditingControlForEdit(bool selectAll) { }
+        void IDataGridViewEditingControl.PrepareEditingControlForEdit(bool selectAll) { if (Box != null && Visible) Box.Focus(); }
     }
 
     /// <summary>The text editor with buttons used by the combo and date items. Setting Text changes
@@ -281,6 +287,7 @@ namespace DevExpress.XtraEditors
         }
 
         public override string Text { get { return txt.Text; } set { txt.Text = value ?? string.Empty; } }
+        internal override TextBox Box { get { return txt; } }
 
         internal override void Load(object formattedValue)
         {
