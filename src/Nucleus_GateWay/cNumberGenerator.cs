@@ -386,8 +386,7 @@ namespace Nucleus_GateWay
             else
                 oNext = Command(oCon, oTrans, "SELECT NEXT_NO FROM NGEN_AUTO_COUNTERS WHERE TEMPLATE_ID = @tmpl AND BLOCK_ID = @blk AND COUNTER_KEY = @key" + (oTrans != null ? " FOR UPDATE" : ""),
                     "@tmpl", iTemplateId, "@blk", iBlockId, "@key", sKey).ExecuteScalar();
-            long lNext = (oNext == null || oNext == DBNull.Value) ? lStart : Math.Max(Convert.ToInt64(oNext), lStart);
-            long lNumber = lNext;
+            long lNumber = (oNext == null || oNext == DBNull.Value) ? lStart : Math.Max(Convert.ToInt64(oNext), lStart);
 
             if (oBlock["END_NO"] != DBNull.Value && lNumber > Convert.ToInt64(oBlock["END_NO"]))
                 throw new Exception("The block " + oBlock["BLOCK_CODE"].ToString() + " has no numbers left: " + lNumber.ToString() + " is past its end number " + oBlock["END_NO"].ToString() + ".");
