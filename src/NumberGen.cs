@@ -1948,6 +1948,7 @@ namespace NumberGenerator
                 generation.ShowDialog();
                 if (generation.IsAction == false)
                 {
+                    generation.Dispose();
                     return 0;
                 }
                 iTmplId = generation.iTMPLID;

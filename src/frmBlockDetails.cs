@@ -232,7 +232,7 @@ namespace NumberGenerator
                 if (iChk != 1)
                 {
                     iRetVal = -1;
-                    throw new Exception("Query validation failed.");
+                    throw new Exception("Query validation failed. " + sErr);
                 }
                 iRetVal = 1;
             }
@@ -256,9 +256,6 @@ namespace NumberGenerator
                 }
 
                 Cursor.Current = Cursors.Default;
-
-                throw new Exception("Query validation failed.");
-
             }
             return iRetVal;
         }
@@ -1227,7 +1224,10 @@ namespace NumberGenerator
                 }
                 iRetVal = Check_Query();
                 if (iRetVal == -1)
+                {
+                    MessageBox.Show(MsgManager.GetMessage("M_6643"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     rtbSql.Focus();
+                }
                 else
                     MessageBox.Show("Query validated successfully.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }

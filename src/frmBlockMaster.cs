@@ -185,8 +185,14 @@ namespace NumberGenerator
                 xtlBlockDetails.MakeNodeVisible(xtlBlockDetails.Nodes.LastNode);
                 oForm.Dispose();
             }
-            catch
+            catch (Exception exc)
             {
+                try
+                {
+                    oTools.ErrorLog(exc.ToString(), exc.Message, "", this.Name, "NumberGenerator");
+                }
+                catch { }
+                MessageBox.Show(exc.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
         private void tsmCreateTemplate_Click(object sender, System.EventArgs e)
@@ -275,8 +281,14 @@ namespace NumberGenerator
                 oForm.ShowDialog();
                 oForm.Dispose();
             }
-            catch
+            catch (Exception exc)
             {
+                try
+                {
+                    oTools.ErrorLog(exc.ToString(), exc.Message, "", this.Name, "NumberGenerator");
+                }
+                catch { }
+                MessageBox.Show(exc.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
         CloseFn:
@@ -354,8 +366,14 @@ namespace NumberGenerator
                     oForm1.Dispose();
                 }
             }
-            catch
+            catch (Exception exc)
             {
+                try
+                {
+                    oTools.ErrorLog(exc.ToString(), exc.Message, "", this.Name, "NumberGenerator");
+                }
+                catch { }
+                MessageBox.Show(exc.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
         CloseFn:
@@ -573,6 +591,7 @@ namespace NumberGenerator
                     dsHelp.AcceptChanges();
                     frmHelpGrid dg = new frmHelpGrid("The Block is used in the following Template(s).", dsHelp, "TEMPLATE_ID");
                     dg.ShowDialog(this);
+                    dg.Dispose();
                     return;
                 }
             }
@@ -653,7 +672,7 @@ namespace NumberGenerator
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 // The base query already has a WHERE condition, so the search criterion can be
                 // appended with "And".
-                sSelect[0] = "*,Select 0 as blkSelect,BLOCK_ID,BLOCK_CODE,BLOCK_DESC,BLOCK_TYPE,LENGTH,DATA_TYPE,DEFAULT_VALUE,QUERY,DATE_FORMAT from NGEN_BLOCK_MASTER WHERE BLOCK_CODE <>'##@#@' ";
+                sSelect[0] = "*,Select 0 as blkSelect,BLOCK_ID,BLOCK_CODE,BLOCK_DESC,BLOCK_TYPE,LENGTH,DATA_TYPE,DEFAULT_VALUE,QUERY,DATE_FORMAT from NGEN_BLOCK_MASTER WHERE IS_HIDDEN=0 AND BLOCK_CODE <>'##@#@' ";
                 if (tsbCmbLookFor.Text.Trim() != string.Empty || tsbCmbLookFor.SelectedIndex != -1)
                 {
                     if (!tsbCmbLookFor.Text.Equals(""))
@@ -676,7 +695,7 @@ namespace NumberGenerator
 
                     // Saving the search history must not stop the search, so its errors are
                     // ignored.
-                    if (!(tsbCmbLookFor.Equals("")))
+                    if (!(tsbCmbLookFor.Text.Trim().Equals("")))
                     {
                         try
                         {

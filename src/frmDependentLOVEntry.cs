@@ -82,9 +82,8 @@ namespace NumberGenerator
 
                 if (iTask == 0) AddLOV(ref sErr);
                 else if (iTask == 1) EditLOV(sValue, ref sErr);
-                // AddLOV catches and shows its own errors, so the dialog hides even when an add
-                // fails. An EditLOV failure throws into the catch below and keeps the dialog open.
-                // An iTask other than 0 or 1 saves nothing and just hides.
+                // An AddLOV or EditLOV failure throws into the catch below and keeps the dialog
+                // open. An iTask other than 0 or 1 saves nothing and just hides.
                 Hide();
             }
             catch (Exception eX)
@@ -106,7 +105,7 @@ namespace NumberGenerator
             {
                 if ((int)oEngine.GetSchemaManageLOV(0, ref oDs, ref rsErr) == -1)
                 {
-                    MessageBox.Show(rsErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    throw (new Exception(rsErr));
                 }
 
                 oDR = oDs.Tables["INPUT_MAIN"].NewRow();
@@ -157,7 +156,7 @@ namespace NumberGenerator
             }
             catch (Exception eX)
             {
-                MessageBox.Show(eX.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                throw (new Exception(eX.Message));
             }
         }
 
@@ -180,7 +179,7 @@ namespace NumberGenerator
 
             if ((int)oEngine.GetSchemaManageLOV(1, ref oDs, ref rsErr) == -1)
             {
-                MessageBox.Show(rsErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                throw (new Exception(rsErr));
             }
 
             oDR = oDs.Tables["INPUT_MAIN"].NewRow();

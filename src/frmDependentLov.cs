@@ -68,7 +68,7 @@ namespace NumberGenerator
             {
                 if (objNumGen.GetSchemaGetLOVDetails(ref ods, ref rsErr) == NucleusEnumerators.ReturnCode_Nucleus.Failed)
                 {
-                    MessageBox.Show(rsErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    throw (new Exception(rsErr));
                 }
 
                 odr = ods.Tables["INPUT_MAIN"].NewRow();
@@ -114,8 +114,14 @@ namespace NumberGenerator
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception er)
             {
+                try
+                {
+                    oTools.ErrorLog(er.ToString(), er.Message, "FillLOV", this.Name, "NumberGenerator");
+                }
+                catch { }
+                MessageBox.Show(er.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -163,7 +169,7 @@ namespace NumberGenerator
 
                 if (objNumGen.GetSchemaManageLOV(2, ref ods, ref rsErr) == NucleusEnumerators.ReturnCode_Nucleus.Failed)
                 {
-                    MessageBox.Show(rsErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    throw (new Exception(rsErr));
                 }
                 odr = ods.Tables["INPUT_MAIN"].NewRow();
 
@@ -192,6 +198,7 @@ namespace NumberGenerator
                     oTools.ErrorLog(er.ToString(), er.Message, "DeleteLOV", this.Name, "NumberGenerator");
                 }
                 catch { }
+                MessageBox.Show(er.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
         #endregion
@@ -199,7 +206,7 @@ namespace NumberGenerator
         #region Event handlers
         /// <summary>
         /// Every required column is checked before anything loads. On any failure the Add,
-        /// Properties, Remove and Select buttons of the first toolbar are disabled.
+        /// Properties, Remove and Select buttons are disabled, on the toolbar as well.
         /// </summary>
         private void frmDependentLov_Load(object sender, EventArgs e)
         {
@@ -251,6 +258,10 @@ namespace NumberGenerator
                 btnProperties.Enabled = false;
                 btnRemove.Enabled = false;
                 btnSelect.Enabled = false;
+                toolStripButton1.Enabled = false;
+                toolStripButton2.Enabled = false;
+                toolStripButton3.Enabled = false;
+                toolStripButton4.Enabled = false;
             }
         }
 
@@ -285,6 +296,7 @@ namespace NumberGenerator
                     oDsLOV = objFrmLOVEntry.oDSIndLOV.Copy();
                 }
                 objFrmLOVEntry.Close();
+                objFrmLOVEntry.Dispose();
 
                 if (oDsLOV != null && oDsLOV.Tables.Count > 0)
                 {
@@ -329,6 +341,7 @@ namespace NumberGenerator
                     oDsLOV = objFrmLOVEntry.oDSIndLOV.Copy();
                 }
                 objFrmLOVEntry.Close();
+                objFrmLOVEntry.Dispose();
 
                 if (oDsLOV != null && oDsLOV.Tables[0].Rows.Count > 0)
                 {

@@ -806,7 +806,7 @@ namespace NumberGenerator
                         // This collects the blocks linked to this LOV through DEPENDENT_BLOCK_ID,
                         // so their current values can be sent with the LOV request.
                         // FillDependentBlocks must already have run for the current template;
-                        // otherwise Tables[0] is missing and the empty catch skips the rest.
+                        // otherwise Tables[0] is missing and the catch shows the error.
                         DataRow[] selRow = oDsDependentBlks.Tables[0].Select("BLOCK_ID=" + Convert.ToInt32(oDrFindBlk["BLOCK_ID"].ToString()).ToString());
                         DataRow foundTemplate = null;
                         String sFilterString = string.Empty;
@@ -830,7 +830,7 @@ namespace NumberGenerator
                         /*retrieve step 1: Create schema*/
                         if ((int)oobjNumberGen.GetSchemaGetLOVDetails(ref oDsInput, ref sErr) == (int)(ReturnCode_Nucleus.Failed))
                         {
-                            MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                            throw new Exception(sErr);
                         }
 
                         /*retrieve step 2: Create input main table and fill row with data*/
@@ -863,6 +863,8 @@ namespace NumberGenerator
                         if (oDsNextLOV != null && oDsNextLOV.Tables.Count > 0 && oDsNextLOV.Tables[0].Rows.Count > 0)
                         {
                             riIComboBox.Items.Clear();
+                            foreach (DataRow drLov in oDsNextLOV.Tables[0].Rows)
+                                riIComboBox.Items.Add(drLov["VALUE"].ToString());
                         }
                     }
 
@@ -899,8 +901,9 @@ namespace NumberGenerator
                         break;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
         #endregion
@@ -1544,10 +1547,10 @@ namespace NumberGenerator
                         this.Hide();
                     }
                 }
-                // sGeneratedNo is null when the multi-document constructor built the form and no
-                // branch set it. null compares unequal to string.Empty, so any path that reaches
-                // this line with it still null also sets DialogResult.OK.
-                if (sGeneratedNo != string.Empty)
+                // Only a branch that took a number hides the form. sGeneratedNo stays null on the
+                // multi-document path, whose numbers travel in oDsUpdateFlag, so a hidden form
+                // with it still null is also accepted; OK with nothing to take keeps it open.
+                if (sGeneratedNo != string.Empty && !this.Visible)
                     DialogResult = DialogResult.OK;
             }
             catch (Exception Exe)

@@ -263,6 +263,10 @@ namespace NumberGenerator
 				btnProperties.Enabled = false;
 				btnRemove.Enabled = false;
 				btnSelect.Enabled = false;
+				toolStripButton1.Enabled = false;
+				toolStripButton2.Enabled = false;
+				toolStripButton3.Enabled = false;
+				toolStripButton4.Enabled = false;
 			}
 		}
 
@@ -308,7 +312,7 @@ namespace NumberGenerator
 			{
                 if ((int)oNGen.GetSchemaGetLOVDetails(ref oDsInput, ref rsErr) == (int)Shared.NucleusEnumerators.ReturnCode_Nucleus.UNEXPECTED_ERROR)	
 				{					
-                    MessageBox.Show(rsErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);		
+                    throw (new Exception(rsErr));
 				}
 				// The schema call supplies an empty INPUT_MAIN table. One row with PROCESS_ID 1
 				// and the template and block ids forms the request.
@@ -329,13 +333,20 @@ namespace NumberGenerator
                     grdctrlLOV.DataSource = oDsLOV.Tables[0].DefaultView;					
 				}			
              }
-            catch (Exception)
-			{}
+            catch (Exception ex)
+			{
+				try
+				{
+					oTools.ErrorLog(ex.ToString(),ex.Message,"FillLOV",this.Name,"NumberGenerator");
+				}
+				catch{}
+				MessageBox.Show(ex.Message,oTools.ApplicationName,MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
+			}
 		}
 	
 		/// <summary>
 		/// Asks for confirmation, deletes the value through the service, then drops it from the
-		/// local list. Errors are logged, not shown.
+		/// local list. Errors are logged and shown.
 		/// </summary>
 		private void DeleteLOV(string sValue, ref string rsErr)
 		{
@@ -363,7 +374,7 @@ namespace NumberGenerator
                 //LOV DELETE START
                 if ((int)oNGen.GetSchemaManageLOV((int)Shared.NucleusEnumerators.Operation.DELETE, ref oDs, ref rsErr) == (int)Shared.NucleusEnumerators.ReturnCode_Nucleus.UNEXPECTED_ERROR)	
 				{					
-                    MessageBox.Show(rsErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);															
+                    throw (new Exception(rsErr));
 				}
 				oDr = oDs.Tables["INPUT_MAIN"].NewRow();
 				oDr["PROCESS_ID"] = 1;				
@@ -387,6 +398,7 @@ namespace NumberGenerator
 					oTools.ErrorLog(x.ToString(),x.Message,"DeleteLOV",this.Name,"NumberGenerator");
 				}
 				catch{}	
+				MessageBox.Show(x.Message,oTools.ApplicationName,MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 			}
 		}
 

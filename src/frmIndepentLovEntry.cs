@@ -129,7 +129,7 @@ namespace NumberGenerator
             {
                 if (oCNumGen.GetSchemaManageLOV(0, ref oDsInput, ref rsErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.ERROR)
                 {
-                    MessageBox.Show(rsErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    throw new Exception(rsErr);
                 }
 
                 drrow = oDsInput.Tables["INPUT_MAIN"].NewRow();
@@ -202,7 +202,7 @@ namespace NumberGenerator
 
             if (oCNumGen.GetSchemaManageLOV(1, ref oDsInput, ref rsErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.ERROR)
             {
-                MessageBox.Show(rsErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                throw new Exception(rsErr);
             }
 
             drrow = oDsInput.Tables["INPUT_MAIN"].NewRow();

@@ -100,6 +100,7 @@ namespace NumberGenerator
                         {
                             frmHelpGrid oFrmHelpGrid = new frmHelpGrid("Starting serial number of the block is greater than finish number", oDsErr);
                             oFrmHelpGrid.ShowDialog();
+                            oFrmHelpGrid.Dispose();
                         }
                     }
                     else

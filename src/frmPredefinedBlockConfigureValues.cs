@@ -452,6 +452,7 @@ namespace NumberGenerator
                 frmPredefinedBlockLovValue frmpblv = new frmPredefinedBlockLovValue(ref oTools, iBlock_Id, -1,ref oDsLovs);
                 frmpblv.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
                 frmpblv.ShowDialog();
+                frmpblv.Dispose();
                 this.Show();
                 oDsLovs.Tables[0].DefaultView.RowFilter = "STATUS<>'R'";
                 gcLOVSelect.DataSource = oDsLovs.Tables[0].DefaultView;
@@ -494,6 +495,7 @@ namespace NumberGenerator
                     frmPredefinedBlockLovValue frmpblv = new frmPredefinedBlockLovValue(ref oTools, iBlock_Id, iBlock_LovId,ref oDsLovs);
                     frmpblv.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
                     frmpblv.ShowDialog();
+                    frmpblv.Dispose();
                     this.Show();
                     oDsLovs.Tables[0].DefaultView.RowFilter = "STATUS<>'R'";
                     gcLOVSelect.DataSource = oDsLovs.Tables[0].DefaultView;
@@ -662,10 +664,20 @@ namespace NumberGenerator
             DataSet dsInsert = new DataSet();
             int blError = -1;
             string error = string.Empty;
+            OpenFileDialog openFileDialog = null;
             try
             {
+                // Importing adds values, so it needs the same right as New.
+                string sSearchCondition = string.Empty;
+                if (oCSecurity == null) oCSecurity = new WSecurity.CSecurity(ref oTools);
+                bSecurity = oCSecurity.SM_CheckSecurity(Shared.NucleusEnumerators.Nucleus_Objects.HELPVALUES, 44, oTools.LoginName, WSecurity.CSecurity.SecurityAccess.CAN_DO_NEW, ref sSearchCondition);
+                if (!bSecurity && sSearchCondition != string.Empty)
+                {
+                    MessageBox.Show(sSearchCondition, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
 
-                OpenFileDialog openFileDialog = new OpenFileDialog();
+                openFileDialog = new OpenFileDialog();
                 openFileDialog.RestoreDirectory = true;
                 openFileDialog.Filter = "Excel files (*.xls;*.xlsx)|*.xls;*.xlsx";
                 if (openFileDialog.ShowDialog() == DialogResult.Cancel)
@@ -728,7 +740,7 @@ namespace NumberGenerator
                         // flagged "R" still counts as a duplicate. Accepted rows are added
                         // straight away, so a value repeated within the file is rejected after its
                         // first occurrence.
-                        DataRow[] foundRows = oDsLovs.Tables[0].Select("LOV_VALUE='"+oTools.CompileSQL(dsInsert.Tables[0].Rows[iRecCcount]["Value*"].ToString())+"'");
+                        DataRow[] foundRows = oDsLovs.Tables[0].Select("LOV_VALUE='"+oTools.CompileSQL(dsInsert.Tables[0].Rows[iRecCcount]["Value*"].ToString().Trim())+"'");
                         if (foundRows.Length > 0)
                         {
                             dsInsert.Tables[0].Rows[iRecCcount]["Error"] = MsgManager.GetMessage("M_17673");
@@ -738,7 +750,7 @@ namespace NumberGenerator
                         }
                         // The duplicate check runs first, so a value that is both a duplicate and
                         // too long gets only the duplicate message.
-                        if (dsInsert.Tables[0].Rows[iRecCcount]["Value*"].ToString().Length > 5)
+                        if (dsInsert.Tables[0].Rows[iRecCcount]["Value*"].ToString().Trim().Length > 5)
                         {
                             dsInsert.Tables[0].Rows[iRecCcount]["Error"] = MsgManager.GetMessage("M_17676");
                             blError = 1;
@@ -748,12 +760,10 @@ namespace NumberGenerator
                         DataRow oInsertedRow = oDsLovs.Tables[0].NewRow();
 
                         oInsertedRow["BLOCK_ID"] = -1;
-                        // Rows.Count includes rows flagged "R", so the new SLNO can skip past the
-                        // visible count: with three rows, one flagged "R", the visible rows are 1
-                        // and 2 and the new row gets 4.
-                        oInsertedRow["SLNO"] = oDsLovs.Tables[0].Rows.Count+1;
+                        // Numbered after the rows not flagged "R" (1..n), as New numbers its rows.
+                        oInsertedRow["SLNO"] = oDsLovs.Tables[0].Select("STATUS<>'R'").Length + 1;
                         oInsertedRow["BLOCK_LOV_ID"] = -1;
-                        oInsertedRow["LOV_VALUE"] = dsInsert.Tables[0].Rows[iRecCcount]["Value*"].ToString();
+                        oInsertedRow["LOV_VALUE"] = dsInsert.Tables[0].Rows[iRecCcount]["Value*"].ToString().Trim();
                         // New rows are marked "C", which lets removal delete them outright instead
                         // of flagging them "R".
                         oInsertedRow["STATUS"] = "C";
@@ -787,6 +797,10 @@ namespace NumberGenerator
                 }
                 catch
                 { }
+            }
+            finally
+            {
+                if (openFileDialog != null) openFileDialog.Dispose();
             }
         }
 

@@ -190,7 +190,7 @@ namespace NumberGenerator
 
                 // Rows marked 'R' are left out, so a value whose row is marked 'R' can be entered
                 // again.
-                DataRow[] oRow = oDsLovs.Tables[0].Select("LOV_VALUE='" + oTools.CompileSQL(txtDes.Text) + "' AND STATUS<>'R'");
+                DataRow[] oRow = oDsLovs.Tables[0].Select("LOV_VALUE='" + oTools.CompileSQL(txtDes.Text.Trim()) + "' AND STATUS<>'R'");
                 if (oRow.Length != 0)
                 {
                     // A match is allowed only when it is the row being edited, that is, an edit
@@ -215,7 +215,7 @@ namespace NumberGenerator
                     oRow = oDsLovs.Tables[0].Select("SLNO=" + iBlock_LovId.ToString());
                     if (oRow.Length != 0)
                     {
-                        oRow[0]["LOV_VALUE"] = txtDes.Text;
+                        oRow[0]["LOV_VALUE"] = txtDes.Text.Trim();
                         // A row still to be created keeps "C": it has no BLOCK_LOV_ID to update yet.
                         if (oRow[0]["STATUS"].ToString() != "C")
                             oRow[0]["STATUS"] = "U";
@@ -237,7 +237,7 @@ namespace NumberGenerator
                     newRow["SLNO"] = iSnoValue;
                     // iMaxId is never changed, so new rows always get BLOCK_LOV_ID 0.
                     newRow["BLOCK_LOV_ID"] = iMaxId;
-                    newRow["LOV_VALUE"] = txtDes.Text;
+                    newRow["LOV_VALUE"] = txtDes.Text.Trim();
                     newRow["STATUS"] = "C";
                     oDsLovs.Tables[0].Rows.Add(newRow);
                     oDsLovs.AcceptChanges();

@@ -41,7 +41,7 @@ namespace NumberGenerator
             try
             {
                 xtlWhereused.Nodes.Clear();
-                xtlWhereused.KeyFieldName = "TEMPLATE_CODe";
+                xtlWhereused.KeyFieldName = "TEMPLATE_CODE";
                 // A data set with no tables throws here and reaches the message box below.
                 xtlWhereused.DataSource = oDsTemplate.Tables[0].DefaultView;
                 Shared.CWEIManager oCWEI = null;

@@ -266,7 +266,7 @@ namespace NumberGenerator
             }
             catch (Exception ex)
             {
-                // Errors here are only logged, and Load carries on afterwards.
+                // Errors here are logged and shown, and Load carries on afterwards.
                 try
                 {
                     oTools.ErrorLog(ex.ToString(), ex.Message, "", this.Name, "NumberGenerator");
@@ -274,6 +274,7 @@ namespace NumberGenerator
                 catch
                 {
                 }
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
