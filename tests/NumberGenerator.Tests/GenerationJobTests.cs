@@ -124,7 +124,11 @@ namespace NumberGenerator.Tests
 
             Modal.Run(() =>
                 new NumberGen(ref oTools).Generate(9505, "TEMPLATE", 9550, 3, null, Type.Missing, ref oDsUpdateFlag, ref sErr, ref iTemplate),
-                Steps(f => PressValueButton(f, 1),
+                // OK on the Deleted Numbers tab with no number picked takes nothing and keeps the dialog
+                Steps(f => Modal.Find<TabControl>(f, "tbGenerate").SelectedIndex = 1,
+                    f => Modal.Find<Button>(f, "btnOk").PerformClick(),
+                    f => { Assert.Equal(DialogResult.None, f.DialogResult); Modal.Find<TabControl>(f, "tbGenerate").SelectedIndex = 0; },
+                    f => PressValueButton(f, 1),
                     f => Modal.Find<Button>(f, "btnOk").PerformClick()));
 
             Assert.True(oFailure == null, oFailure + "");

@@ -104,6 +104,19 @@ namespace NumberGenerator.Tests
         }
 
         [Fact]
+        public void Search_in_block_master_lists_the_codes_starting_with_the_text_and_no_hidden_block()
+        {
+            Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES " +
+                "(9406, 'T7M_SEEN', 'T7M listed', 'Manual', 3, 'Alphabet', 0), (9407, 'T7M_HID', 'T7M hidden', 'Manual', 3, 'Alphabet', 1)");
+            frmBlockMaster oMaster = OpenBlockMaster();
+            Field<ToolStripComboBox>(oMaster, "tsbCmbLookFor").Text = "t7m_";
+            Press(oMaster, "btnSearch");
+
+            DataGridView oGrid = Grid(oMaster, "xtlBlockDetails");
+            Assert.Equal(new[] { "T7M_SEEN" }, Enumerable.Range(0, oGrid.RowCount).Select(i => oGrid[CodeColumn(oGrid, "BLOCK_CODE"), i].Value.ToString()));
+        }
+
+        [Fact]
         public void Create_template_in_block_master_asks_for_checked_blocks_and_opens_the_editor_with_them()
         {
             Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE, IS_HIDDEN) VALUES (9405, 'T7M_PART', 'T7M part', 'Manual', 3, 'Alphabet', 0)");
@@ -214,6 +227,38 @@ namespace NumberGenerator.Tests
             string sBlockId = ListedBlockIds(oMaster, "T7M_PRE").Single();
             Assert.Equal(new[] { "AX", "CD" }, Db.Query("SELECT LOV_VALUE FROM BLOCK_PREDEFINED_LOV WHERE BLOCK_ID = @p0 ORDER BY BLOCK_LOV_ID", Convert.ToInt32(sBlockId))
                 .Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+        }
+
+        [Fact]
+        public void Pre_defined_values_imported_after_a_removal_and_then_added_get_distinct_numbers()
+        {
+            DataTable oDt = new DataTable("PREDEFINED_LOV");
+            foreach (string sColumn in new[] { "SLNO", "BLOCK_ID", "BLOCK_LOV_ID" }) oDt.Columns.Add(sColumn, typeof(long));
+            oDt.Columns.Add("LOV_VALUE", typeof(string));
+            oDt.Columns.Add("STATUS", typeof(string));
+            oDt.Rows.Add(1, 9408, 1, "AA", "O");
+            oDt.Rows.Add(2, 9408, 2, "BB", "O");
+            DataSet oDsLovs = new DataSet();
+            oDsLovs.Tables.Add(oDt);
+            string sFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t7m import.xlsx");
+            MiniExcelLibs.MiniExcel.SaveAs(sFile, new[] { new Dictionary<string, object> { { "Value*", "CC" } } }, overwriteFile: true);
+            frmPredefinedBlockConfigureValues oForm = new frmPredefinedBlockConfigureValues(ref oTools, 9408, "T7M_SL", 1) { oDsPredefinedLovs = oDsLovs };
+
+            Modal.Run(() => oForm.ShowDialog(),
+                Later(f =>
+                {
+                    Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gvLOVSelect").FocusedRowHandle = 0;
+                    Press(f, "tslRemove");
+                    Press(f, "importValuesToolStripMenuItem");
+                    Press(f, "tbsNew");
+                    Press(f, "tslClose");
+                }),
+                Modal.Press("Yes"),
+                f => { Modal.All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile; Modal.Press("Open")(f); },
+                Later(f => { Modal.Find<TextBox>(f, "txtDes").Text = "DD"; Ok(f, "btnOk", "btncancel"); }));
+            System.IO.File.Delete(sFile);
+
+            Assert.Equal(new[] { "BB|1", "CC|2", "DD|3" }, oDsLovs.Tables[0].Select("STATUS<>'R'", "LOV_VALUE").Select(r => r["LOV_VALUE"] + "|" + r["SLNO"]));
         }
 
         // ---- driving the forms ----
@@ -355,6 +400,7 @@ namespace NumberGenerator.Tests
             Db.Exec("DELETE FROM NGEN_TEMPLATE_MASTER WHERE LEFT(TEMPLATE_CODE, 4) = @p0", sPrefix);
             Db.Exec("DELETE FROM BLOCK_PREDEFINED_LOV WHERE BLOCK_ID IN (" + sBlocks + ")", sPrefix);
             Db.Exec("DELETE FROM NGEN_BLOCK_MASTER WHERE BLOCK_ID IN (SELECT BLOCK_ID FROM (" + sBlocks + ") AS B)", sPrefix);
+            Db.Exec("DELETE FROM NGEN_SEARCH_HISTORY WHERE SEARCH_TEXT = 't7m_'");
         }
     }
 }
