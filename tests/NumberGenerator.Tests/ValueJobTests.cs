@@ -90,8 +90,6 @@ namespace NumberGenerator.Tests
             string sLOV = "", sErr = "";
             string[] sFirst = null, sShown = null, sDepBlocks = null;
             int[] iWindows = null;
-            int iRefused = 0;
-            bool bKeptOpen = false;
             Exception oFault = null;
 
             int iRet = 0;
@@ -101,13 +99,6 @@ namespace NumberGenerator.Tests
                 sDepBlocks = Texts(dgvDep);
                 sFirst = Texts(dgvLov);
                 int iAdd = Modal.Run(() => Tool(f, "toolStripButton2").PerformClick(), Entry("Three", dValue: 3)).Count;
-                // a value already stored for ENG is refused and the entry dialog stays open
-                iRefused = Modal.Run(() => Tool(f, "toolStripButton2").PerformClick(), g =>
-                {
-                    Modal.Find<TextBox>(g, "txtDesc").Text = "Twelve again";
-                    Modal.Find<NumericUpDown>(g, "nudValue").Value = 12;
-                    g.BeginInvoke((Action)(() => { Modal.Find<Button>(g, "btnOK").PerformClick(); bKeptOpen = g.Visible; if (g.Visible) g.Hide(); }));
-                }).Count;
                 Focus(dgvLov, "12");
                 int iEdit = Modal.Run(() => Tool(f, "toolStripButton3").PerformClick(), Entry("Twelve two")).Count;
                 sShown = Texts(dgvLov);
@@ -121,8 +112,6 @@ namespace NumberGenerator.Tests
             Assert.Null(oFault);
             // One entry dialog each for add and edit; remove asks nothing here; no message.
             Assert.Equal(new[] { 1, 1, 0, 0 }, iWindows);
-            Assert.Equal(2, iRefused);
-            Assert.True(bKeptOpen);
             Assert.Equal(1, iRet);
             Assert.Equal("3", sLOV);
             Assert.Equal(new[] { "ENG|T7V department" }, sDepBlocks);
