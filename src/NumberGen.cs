@@ -105,11 +105,10 @@ namespace NumberGenerator
         /// </summary>
         public int Generate(int iObjectId, string sObjecttype, object oNextNumberInfo, ref string rsGeneratedNo, ref string rsErr, DataSet oDsMapFields, ref int iSelected_Template)
         {
-            int num = 1;
-            int num2 = -1;
-            string item = string.Empty;
-            string str2 = string.Empty;
-            DataSet set = new DataSet();
+            int iRet = 1;
+            int iRetVal = -1;
+            string sGenNo = string.Empty;
+            DataSet oDsNextNumberInfo = new DataSet();
             iSelected_Template = 0;
             try
             {
@@ -117,7 +116,7 @@ namespace NumberGenerator
                 // be a DataSet, or the cast throws and the method returns -1.
                 if (oNextNumberInfo != Type.Missing)
                 {
-                    set = (DataSet)oNextNumberInfo;
+                    oDsNextNumberInfo = (DataSet)oNextNumberInfo;
                 }
                 // Only a positive template id with the type TEMPLATE tries silent generation. Any
                 // other combination always opens the dialog.
@@ -136,80 +135,80 @@ namespace NumberGenerator
                         {
                             if (bresult)
                             {
-                                frmGenerateNumber number2 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields)
+                                frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields)
                                 {
-                                    NextNumberInfo = set,
+                                    NextNumberInfo = oDsNextNumberInfo,
                                     StartPosition = FormStartPosition.CenterScreen,
                                     eActiveTab = ActiveTab.DeletedNumbers
                                 };
 
-                                number2.ShowDialog();
-                                rsGeneratedNo = number2.sGeneratedNo;
-                                iSelected_Template = number2.iSel_TemplateId;
-                                this.oDsRevMapping = number2.oDsRevMapping;
-                                number2.Close();
+                                ofrmGenerateNumber.ShowDialog();
+                                rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                                iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                                this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                                ofrmGenerateNumber.Close();
                                 return 1;
                             }
                         }
 
-                        num2 = this.Generate_Number_Without_Selection(iObjectId, set, ref item, oDsMapFields);
+                        iRetVal = this.Generate_Number_Without_Selection(iObjectId, oDsNextNumberInfo, ref sGenNo, oDsMapFields);
 
-                        if (num2 == -1)
+                        if (iRetVal == -1)
                         {
-                            frmGenerateNumber number3 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields)
+                            frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields)
                             {
-                                NextNumberInfo = set,
+                                NextNumberInfo = oDsNextNumberInfo,
                                 StartPosition = FormStartPosition.CenterScreen
                             };
 
-                            number3.ShowDialog();
-                            rsGeneratedNo = number3.sGeneratedNo;
-                            iSelected_Template = number3.iSel_TemplateId;
-                            this.oDsRevMapping = number3.oDsRevMapping;
-                            number3.Close();
+                            ofrmGenerateNumber.ShowDialog();
+                            rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                            iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                            this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                            ofrmGenerateNumber.Close();
                         }
                         else
                         {
-                            rsGeneratedNo = item;
+                            rsGeneratedNo = sGenNo;
                         }
                     }
                     else
                     {
-                        num2 = this.Generate_Number_Without_Selection(iObjectId, set, ref item, oDsMapFields);
+                        iRetVal = this.Generate_Number_Without_Selection(iObjectId, oDsNextNumberInfo, ref sGenNo, oDsMapFields);
 
-                        if (num2 == -1)
+                        if (iRetVal == -1)
                         {
-                            frmGenerateNumber number4 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields)
+                            frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields)
                             {
-                                NextNumberInfo = set,
+                                NextNumberInfo = oDsNextNumberInfo,
                                 StartPosition = FormStartPosition.CenterScreen
                             };
 
-                            number4.ShowDialog();
-                            rsGeneratedNo = number4.sGeneratedNo;
-                            iSelected_Template = number4.iSel_TemplateId;
-                            this.oDsRevMapping = number4.oDsRevMapping;
-                            number4.Close();
+                            ofrmGenerateNumber.ShowDialog();
+                            rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                            iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                            this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                            ofrmGenerateNumber.Close();
                         }
                         else
                         {
-                            rsGeneratedNo = item;
+                            rsGeneratedNo = sGenNo;
                         }
                     }
                 }
                 else
                 {
-                    frmGenerateNumber number5 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields)
+                    frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields)
                     {
-                        NextNumberInfo = set,
+                        NextNumberInfo = oDsNextNumberInfo,
                         StartPosition = FormStartPosition.CenterScreen
                     };
 
-                    number5.ShowDialog();
-                    rsGeneratedNo = number5.sGeneratedNo;
-                    iSelected_Template = number5.iSel_TemplateId;
-                    this.oDsRevMapping = number5.oDsRevMapping;
-                    number5.Close();
+                    ofrmGenerateNumber.ShowDialog();
+                    rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                    iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                    this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                    ofrmGenerateNumber.Close();
                 }
             }
             catch (Exception exception)
@@ -223,9 +222,9 @@ namespace NumberGenerator
                 }
 
                 rsErr = exception.Message;
-                num = -1;
+                iRet = -1;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -234,11 +233,10 @@ namespace NumberGenerator
         /// </summary>
         public int Generate(int iObjectId, string sObjecttype, object oNextNumberInfo, ref string rsGeneratedNo, ref string rsErr, DataSet oDsMapFields, bool blHideForm, ref DataSet roDsUpdateFlag, ref int iSelected_Template)
         {
-            int num = 1;
-            int num2 = -1;
-            string item = string.Empty;
-            string str2 = string.Empty;
-            DataSet set = new DataSet();
+            int iRet = 1;
+            int iRetVal = -1;
+            string sGenNo = string.Empty;
+            DataSet oDsNextNumberInfo = new DataSet();
             iSelected_Template = 0;
             try
             {
@@ -246,7 +244,7 @@ namespace NumberGenerator
                 // failed cast ends in the catch with -1.
                 if (oNextNumberInfo != Type.Missing)
                 {
-                    set = (DataSet)oNextNumberInfo;
+                    oDsNextNumberInfo = (DataSet)oNextNumberInfo;
                 }
                 if ((sObjecttype == "TEMPLATE") && (iObjectId > 0))
                 {
@@ -262,96 +260,96 @@ namespace NumberGenerator
                         {
                             if ((bresult) && (!blHideForm))
                             {
-                                frmGenerateNumber number2 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
+                                frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
                                 {
-                                    NextNumberInfo = set,
+                                    NextNumberInfo = oDsNextNumberInfo,
                                     StartPosition = FormStartPosition.CenterScreen,
                                     eActiveTab = ActiveTab.DeletedNumbers
                                 };
 
-                                number2.ShowDialog();
-                                rsGeneratedNo = number2.sGeneratedNo;
-                                iSelected_Template = number2.iSel_TemplateId;
-                                roDsUpdateFlag = number2.oDsUpdateFlag;
-                                this.oDsRevMapping = number2.oDsRevMapping;
-                                number2.Close();
+                                ofrmGenerateNumber.ShowDialog();
+                                rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                                iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                                roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                                this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                                ofrmGenerateNumber.Close();
                                 return 1;
                             }
                         }
 
-                        num2 = this.Generate_Number_Without_Selection(iObjectId, set, ref item, oDsMapFields, ref roDsUpdateFlag);
+                        iRetVal = this.Generate_Number_Without_Selection(iObjectId, oDsNextNumberInfo, ref sGenNo, oDsMapFields, ref roDsUpdateFlag);
 
-                        if (num2 == -1)
+                        if (iRetVal == -1)
                         {
                             // With blHideForm set, a failed silent attempt shows nothing.
                             // rsGeneratedNo keeps its incoming value and the method still returns
                             // 1.
                             if (!blHideForm)
                             {
-                                frmGenerateNumber number3 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
+                                frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
                                 {
-                                    NextNumberInfo = set,
+                                    NextNumberInfo = oDsNextNumberInfo,
                                     StartPosition = FormStartPosition.CenterScreen
                                 };
 
-                                number3.ShowDialog();
-                                rsGeneratedNo = number3.sGeneratedNo;
-                                iSelected_Template = number3.iSel_TemplateId;
-                                roDsUpdateFlag = number3.oDsUpdateFlag;
-                                this.oDsRevMapping = number3.oDsRevMapping;
-                                number3.Close();
+                                ofrmGenerateNumber.ShowDialog();
+                                rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                                iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                                roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                                this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                                ofrmGenerateNumber.Close();
                             }
                         }
                         else
                         {
-                            rsGeneratedNo = item;
+                            rsGeneratedNo = sGenNo;
                         }
                     }
                     else
                     {
-                        num2 = this.Generate_Number_Without_Selection(iObjectId, set, ref item, oDsMapFields, ref roDsUpdateFlag);
+                        iRetVal = this.Generate_Number_Without_Selection(iObjectId, oDsNextNumberInfo, ref sGenNo, oDsMapFields, ref roDsUpdateFlag);
 
-                        if (num2 == -1)
+                        if (iRetVal == -1)
                         {
                             // When the form is hidden and silent generation fails, no number is
                             // produced, yet the return value stays 1. Callers must check
                             // rsGeneratedNo themselves.
                             if (!blHideForm)
                             {
-                                frmGenerateNumber number4 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
+                                frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
                                 {
-                                    NextNumberInfo = set,
+                                    NextNumberInfo = oDsNextNumberInfo,
                                     StartPosition = FormStartPosition.CenterScreen
                                 };
 
-                                number4.ShowDialog();
-                                rsGeneratedNo = number4.sGeneratedNo;
-                                roDsUpdateFlag = number4.oDsUpdateFlag;
-                                iSelected_Template = number4.iSel_TemplateId;
-                                this.oDsRevMapping = number4.oDsRevMapping;
-                                number4.Close();
+                                ofrmGenerateNumber.ShowDialog();
+                                rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                                roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                                iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                                this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                                ofrmGenerateNumber.Close();
                             }
                         }
                         else
                         {
-                            rsGeneratedNo = item;
+                            rsGeneratedNo = sGenNo;
                         }
                     }
                 }
                 else
                 {
-                    frmGenerateNumber number5 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
+                    frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
                     {
-                        NextNumberInfo = set,
+                        NextNumberInfo = oDsNextNumberInfo,
                         StartPosition = FormStartPosition.CenterScreen
                     };
 
-                    number5.ShowDialog();
-                    rsGeneratedNo = number5.sGeneratedNo;
-                    roDsUpdateFlag = number5.oDsUpdateFlag;
-                    iSelected_Template = number5.iSel_TemplateId;
-                    this.oDsRevMapping = number5.oDsRevMapping;
-                    number5.Close();
+                    ofrmGenerateNumber.ShowDialog();
+                    rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                    roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                    iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                    this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                    ofrmGenerateNumber.Close();
                 }
             }
             catch (Exception exception)
@@ -365,9 +363,9 @@ namespace NumberGenerator
                 }
 
                 rsErr = exception.Message;
-                num = -1;
+                iRet = -1;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -376,11 +374,10 @@ namespace NumberGenerator
         /// </summary>
         public int Generate(int iObjectId, string sObjecttype, object oNextNumberInfo, ref string rsGeneratedNo, ref string rsErr, DataSet oDsMapFields, ref DataSet roDsUpdateFlag, ref int iSelected_Template, bool bHideForm = false)
         {
-            int num = 1;
-            int num2 = -1;
-            string item = string.Empty;
-            string str2 = string.Empty;
-            DataSet set = new DataSet();
+            int iRet = 1;
+            int iRetVal = -1;
+            string sGenNo = string.Empty;
+            DataSet oDsNextNumberInfo = new DataSet();
             iSelected_Template = 0;
             try
             {
@@ -388,10 +385,10 @@ namespace NumberGenerator
                 // -1.
                 if (oNextNumberInfo != Type.Missing)
                 {
-                    set = (DataSet)oNextNumberInfo;
+                    oDsNextNumberInfo = (DataSet)oNextNumberInfo;
                 }
 
-                // CAN_CHANGE_TEMPLATE gets past this gate but skips the inner TEMPLATE block. num2
+                // CAN_CHANGE_TEMPLATE gets past this gate but skips the inner TEMPLATE block. iRetVal
                 // then stays -1, so that type always opens the dialog and never checks deleted
                 // numbers or tries silent generation.
                 if (((sObjecttype == "TEMPLATE") || (sObjecttype == "CAN_CHANGE_TEMPLATE")) && (iObjectId > 0))
@@ -411,75 +408,75 @@ namespace NumberGenerator
                                 {
                                     if (bresult)
                                     {
-                                        frmGenerateNumber number2 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
+                                        frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
                                         {
-                                            NextNumberInfo = set,
+                                            NextNumberInfo = oDsNextNumberInfo,
                                             StartPosition = FormStartPosition.CenterScreen,
                                             eActiveTab = ActiveTab.DeletedNumbers
                                         };
 
-                                        number2.ShowDialog();
-                                        rsGeneratedNo = number2.sGeneratedNo;
-                                        iSelected_Template = number2.iSel_TemplateId;
-                                        roDsUpdateFlag = number2.oDsUpdateFlag;
-                                        this.oDsRevMapping = number2.oDsRevMapping;
-                                        number2.Close();
+                                        ofrmGenerateNumber.ShowDialog();
+                                        rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                                        iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                                        roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                                        this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                                        ofrmGenerateNumber.Close();
                                         return 1;
                                     }
                                 }
                             }
 
-                            num2 = this.Generate_Number_Without_Selection(iObjectId, set, ref item, oDsMapFields, ref roDsUpdateFlag);
+                            iRetVal = this.Generate_Number_Without_Selection(iObjectId, oDsNextNumberInfo, ref sGenNo, oDsMapFields, ref roDsUpdateFlag);
 
-                            if (num2 == -1)
+                            if (iRetVal == -1)
                             {
-                                frmGenerateNumber number3 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
+                                frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
                                 {
-                                    NextNumberInfo = set,
+                                    NextNumberInfo = oDsNextNumberInfo,
                                     StartPosition = FormStartPosition.CenterScreen
                                 };
 
-                                number3.ShowDialog();
-                                rsGeneratedNo = number3.sGeneratedNo;
-                                iSelected_Template = number3.iSel_TemplateId;
-                                roDsUpdateFlag = number3.oDsUpdateFlag;
-                                this.oDsRevMapping = number3.oDsRevMapping;
-                                number3.Close();
+                                ofrmGenerateNumber.ShowDialog();
+                                rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                                iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                                roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                                this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                                ofrmGenerateNumber.Close();
                                 // When the dialog was needed, the result is reported as 1 whatever
                                 // the user did in the form.
-                                num2 = 1;
-                                return num2;
+                                iRetVal = 1;
+                                return iRetVal;
                             }
 
-                            rsGeneratedNo = item;
+                            rsGeneratedNo = sGenNo;
                             // This returns the silent result, 1, with the generated number already
                             // stored.
-                            return num2;
+                            return iRetVal;
                         }
 
-                        num2 = this.Generate_Number_Without_Selection(iObjectId, set, ref item, oDsMapFields, ref roDsUpdateFlag);
+                        iRetVal = this.Generate_Number_Without_Selection(iObjectId, oDsNextNumberInfo, ref sGenNo, oDsMapFields, ref roDsUpdateFlag);
                     }
-                    // For CAN_CHANGE_TEMPLATE this test is reached with num2 still -1, so the
+                    // For CAN_CHANGE_TEMPLATE this test is reached with iRetVal still -1, so the
                     // dialog always opens. For TEMPLATE it is reached only when no deleted numbers
                     // exist.
-                    if (num2 == -1)
+                    if (iRetVal == -1)
                     {
-                        frmGenerateNumber number4 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
+                        frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
                         {
-                            NextNumberInfo = set,
+                            NextNumberInfo = oDsNextNumberInfo,
                             StartPosition = FormStartPosition.CenterScreen
                         };
 
-                        number4.ShowDialog();
-                        rsGeneratedNo = number4.sGeneratedNo;
-                        roDsUpdateFlag = number4.oDsUpdateFlag;
-                        iSelected_Template = number4.iSel_TemplateId;
-                        this.oDsRevMapping = number4.oDsRevMapping;
-                        number4.Close();
+                        ofrmGenerateNumber.ShowDialog();
+                        rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                        roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                        iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                        this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                        ofrmGenerateNumber.Close();
                     }
                     else
                     {
-                        rsGeneratedNo = item;
+                        rsGeneratedNo = sGenNo;
                     }
                 }
                 else
@@ -488,29 +485,29 @@ namespace NumberGenerator
                     // returns 1, iSelected_Template stays 0 and the outputs are not touched.
                     if (!bHideForm)
                     {
-                        frmGenerateNumber number5 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
+                        frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true)
                         {
-                            NextNumberInfo = set,
+                            NextNumberInfo = oDsNextNumberInfo,
                             StartPosition = FormStartPosition.CenterScreen
                         };
 
-                        number5.ShowDialog();
+                        ofrmGenerateNumber.ShowDialog();
 
                         // Cancel gives a return of 0. The message from MsgManager is set only when
                         // the caller's rsErr is empty, so an earlier error text is kept.
-                        if (number5.DialogResult == DialogResult.Cancel)
+                        if (ofrmGenerateNumber.DialogResult == DialogResult.Cancel)
                         {
                             if (rsErr == "")
                                 rsErr = MsgManager.GetMessage("M_2313");
 
-                            num = 0;
+                            iRet = 0;
                         }
 
-                        rsGeneratedNo = number5.sGeneratedNo;
-                        roDsUpdateFlag = number5.oDsUpdateFlag;
-                        iSelected_Template = number5.iSel_TemplateId;
-                        this.oDsRevMapping = number5.oDsRevMapping;
-                        number5.Close();
+                        rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                        roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                        iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                        this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                        ofrmGenerateNumber.Close();
                     }
                 }
             }
@@ -525,9 +522,9 @@ namespace NumberGenerator
                 }
 
                 rsErr = exception.Message;
-                num = -1;
+                iRet = -1;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -536,21 +533,20 @@ namespace NumberGenerator
         /// </summary>
         public int Generate(int iObjectId, string sObjecttype, object oNextNumberInfo, ref string rsGeneratedNo, ref string rsErr, DataSet oDsMapFields, ref DataSet roDsUpdateFlag, ref int iSelected_Template, ref int iNumCounter)
         {
-            int num = 1;
-            int num2 = -1;
-            string item = string.Empty;
-            string str2 = string.Empty;
-            DataSet set = new DataSet();
+            int iRet = 1;
+            int iRetVal = -1;
+            string sGenNo = string.Empty;
+            DataSet oDsNextNumberInfo = new DataSet();
             iSelected_Template = 0;
             try
             {
                 // Type.Missing leaves the next-number info empty. Other values must be a DataSet.
                 if (oNextNumberInfo != Type.Missing)
                 {
-                    set = (DataSet)oNextNumberInfo;
+                    oDsNextNumberInfo = (DataSet)oNextNumberInfo;
                 }
 
-                // CAN_CHANGE_TEMPLATE skips the inner TEMPLATE block, so num2 keeps its -1 start
+                // CAN_CHANGE_TEMPLATE skips the inner TEMPLATE block, so iRetVal keeps its -1 start
                 // value and the dialog below is always shown for it.
                 if (((sObjecttype.Equals("TEMPLATE")) || (sObjecttype.Equals("CAN_CHANGE_TEMPLATE"))) && (iObjectId > 0))
                 {
@@ -566,95 +562,95 @@ namespace NumberGenerator
                             {
                                 if (bresult)
                                 {
-                                    frmGenerateNumber number2 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true, ref iNumCounter)
+                                    frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true, ref iNumCounter)
                                     {
-                                        NextNumberInfo = set,
+                                        NextNumberInfo = oDsNextNumberInfo,
                                         StartPosition = FormStartPosition.CenterScreen,
                                         eActiveTab = ActiveTab.DeletedNumbers,
                                         iIncrNum = iNumCounter
                                     };
 
-                                    number2.ShowDialog();
-                                    rsGeneratedNo = number2.sGeneratedNo;
-                                    iSelected_Template = number2.iSel_TemplateId;
-                                    roDsUpdateFlag = number2.oDsUpdateFlag;
-                                    this.oDsRevMapping = number2.oDsRevMapping;
+                                    ofrmGenerateNumber.ShowDialog();
+                                    rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                                    iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                                    roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                                    this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
                                     // The dialog may have used up counter slots, so its count is
                                     // copied back for the caller's next call.
-                                    iNumCounter = number2.iIncrNum;
-                                    number2.Close();
+                                    iNumCounter = ofrmGenerateNumber.iIncrNum;
+                                    ofrmGenerateNumber.Close();
                                     return 1;
                                 }
                             }
                             
-                            num2 = this.Generate_Number_Without_Selection(iObjectId, set, ref item, oDsMapFields, ref roDsUpdateFlag, ref iNumCounter);
+                            iRetVal = this.Generate_Number_Without_Selection(iObjectId, oDsNextNumberInfo, ref sGenNo, oDsMapFields, ref roDsUpdateFlag, ref iNumCounter);
 
-                            if (num2 == -1)
+                            if (iRetVal == -1)
                             {
-                                frmGenerateNumber number3 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true, ref iNumCounter)
+                                frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true, ref iNumCounter)
                                 {
-                                    NextNumberInfo = set,
+                                    NextNumberInfo = oDsNextNumberInfo,
                                     StartPosition = FormStartPosition.CenterScreen,
                                     iIncrNum = iNumCounter
                                 };
 
-                                number3.ShowDialog();
-                                rsGeneratedNo = number3.sGeneratedNo;
-                                iSelected_Template = number3.iSel_TemplateId;
-                                roDsUpdateFlag = number3.oDsUpdateFlag;
-                                this.oDsRevMapping = number3.oDsRevMapping;
-                                iNumCounter = number3.iIncrNum;
-                                number3.Close();
-                                num2 = 1;
-                                return num2;
+                                ofrmGenerateNumber.ShowDialog();
+                                rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                                iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                                roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                                this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                                iNumCounter = ofrmGenerateNumber.iIncrNum;
+                                ofrmGenerateNumber.Close();
+                                iRetVal = 1;
+                                return iRetVal;
                             }
 
-                            rsGeneratedNo = item;
-                            return num2;
+                            rsGeneratedNo = sGenNo;
+                            return iRetVal;
                         }
 
-                        num2 = this.Generate_Number_Without_Selection(iObjectId, set, ref item, oDsMapFields, ref roDsUpdateFlag, ref iNumCounter);
+                        iRetVal = this.Generate_Number_Without_Selection(iObjectId, oDsNextNumberInfo, ref sGenNo, oDsMapFields, ref roDsUpdateFlag, ref iNumCounter);
                     }
-                    // For CAN_CHANGE_TEMPLATE num2 is still -1 here, so the dialog always opens.
+                    // For CAN_CHANGE_TEMPLATE iRetVal is still -1 here, so the dialog always opens.
                     // For TEMPLATE this runs only when the template has no deleted numbers.
-                    if (num2 == -1)
+                    if (iRetVal == -1)
                     {
-                        frmGenerateNumber number4 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true, ref iNumCounter)
+                        frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true, ref iNumCounter)
                         {
-                            NextNumberInfo = set,
+                            NextNumberInfo = oDsNextNumberInfo,
                             StartPosition = FormStartPosition.CenterScreen,
                             iIncrNum = iNumCounter
                         };
 
-                        number4.ShowDialog();
-                        rsGeneratedNo = number4.sGeneratedNo;
-                        roDsUpdateFlag = number4.oDsUpdateFlag;
-                        iSelected_Template = number4.iSel_TemplateId;
-                        this.oDsRevMapping = number4.oDsRevMapping;
-                        iNumCounter = number4.iIncrNum;
-                        number4.Close();
+                        ofrmGenerateNumber.ShowDialog();
+                        rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                        roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                        iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                        this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                        iNumCounter = ofrmGenerateNumber.iIncrNum;
+                        ofrmGenerateNumber.Close();
                     }
                     else
                     {
-                        rsGeneratedNo = item;
+                        rsGeneratedNo = sGenNo;
                     }
                 }
                 else
                 {
-                    frmGenerateNumber number5 = new frmGenerateNumber(ref item, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true, ref iNumCounter)
+                    frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref sGenNo, ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true, ref iNumCounter)
                     {
-                        NextNumberInfo = set,
+                        NextNumberInfo = oDsNextNumberInfo,
                         StartPosition = FormStartPosition.CenterScreen,
                         iIncrNum = iNumCounter
                     };
 
-                    number5.ShowDialog();
-                    rsGeneratedNo = number5.sGeneratedNo;
-                    roDsUpdateFlag = number5.oDsUpdateFlag;
-                    iSelected_Template = number5.iSel_TemplateId;
-                    this.oDsRevMapping = number5.oDsRevMapping;
-                    iNumCounter = number5.iIncrNum;
-                    number5.Close();
+                    ofrmGenerateNumber.ShowDialog();
+                    rsGeneratedNo = ofrmGenerateNumber.sGeneratedNo;
+                    roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                    iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                    this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                    iNumCounter = ofrmGenerateNumber.iIncrNum;
+                    ofrmGenerateNumber.Close();
                 }
             }
             catch (Exception exception)
@@ -667,10 +663,10 @@ namespace NumberGenerator
                 {
                 }
                 rsErr = exception.Message;
-                num = -1;
+                iRet = -1;
             }
 
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -680,40 +676,37 @@ namespace NumberGenerator
         /// </summary>
         public int Generate(int iObjectId, string sObjecttype, int iProjectId, int iCount, DataSet oDsMapFields, object oNextNumberInfo, ref DataSet roDsUpdateFlag, ref string rsErr, ref int iSelected_Template, bool bNewForAll = false)
         {
-            int num = 1;
-            int num2 = -1;
-            string item = string.Empty;
-            string str2 = string.Empty;
+            int iRet = 1;
             
             iSelected_Template = 0;
             try
             {
                 if ((sObjecttype == "TEMPLATE") && (iObjectId > 0))
                 {
-                    frmGenerateNumber number2 = new frmGenerateNumber(ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true, iCount, iProjectId)
+                    frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true, iCount, iProjectId)
                     {
                         StartPosition = FormStartPosition.CenterScreen,
                         bNewForAll = bNewForAll
                     };
 
-                    number2.ShowDialog();
-                    roDsUpdateFlag = number2.oDsUpdateFlag;
-                    iSelected_Template = number2.iSel_TemplateId;
-                    this.oDsRevMapping = number2.oDsRevMapping;
-                    number2.Close();
+                    ofrmGenerateNumber.ShowDialog();
+                    roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                    iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                    this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                    ofrmGenerateNumber.Close();
                 }
                 else if ((sObjecttype == "MODULE") && (iObjectId > -1))
                 {
-                    frmGenerateNumber number3 = new frmGenerateNumber(ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true, iCount, iProjectId)
+                    frmGenerateNumber ofrmGenerateNumber = new frmGenerateNumber(ref this.oTools, iObjectId, sObjecttype, oDsMapFields, true, iCount, iProjectId)
                     {
                         StartPosition = FormStartPosition.CenterScreen
                     };
 
-                    number3.ShowDialog();
-                    roDsUpdateFlag = number3.oDsUpdateFlag;
-                    iSelected_Template = number3.iSel_TemplateId;
-                    this.oDsRevMapping = number3.oDsRevMapping;
-                    number3.Close();
+                    ofrmGenerateNumber.ShowDialog();
+                    roDsUpdateFlag = ofrmGenerateNumber.oDsUpdateFlag;
+                    iSelected_Template = ofrmGenerateNumber.iSel_TemplateId;
+                    this.oDsRevMapping = ofrmGenerateNumber.oDsRevMapping;
+                    ofrmGenerateNumber.Close();
                 }
             }
             catch (Exception exception)
@@ -726,9 +719,9 @@ namespace NumberGenerator
                 {
                 }
                 rsErr = exception.Message;
-                num = -1;
+                iRet = -1;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -739,36 +732,18 @@ namespace NumberGenerator
         /// </summary>
         public int Generate_Number_Without_Selection(int iTmpl_id, DataSet oDsNextNumberInfo, ref string sNewNo, DataSet oDsMapFields)
         {
-            int num = -1;
-            DataSet set = new DataSet();
-            DataSet set2 = new DataSet();
-            DataSet set3 = new DataSet();
-            DataSet set4 = new DataSet();
-            DataRow[] rowArray = null;
-            DataRow row = null;
+            int iRet = -1;
+            DataSet oDsBlocks = new DataSet();
+            DataRow[] drArrUserBlocks = null;
+            DataRow drMapField = null;
             string[] sqlCommands = new string[1];
-            string rsDDLQry = string.Empty;
-            string sQry = string.Empty;
-            string item = string.Empty;
-            string sReplaced = string.Empty;
-            string sLOVs = string.Empty;
-            string sLOV = string.Empty;
-            string rsNewBlockValue = string.Empty;
-            string[] strArray2 = new string[1];
-            int num2 = -1;
-            int num3 = -1;
-            string rsValue = string.Empty;
-            int num4 = -1;
-            int num5 = 0;
-            int num6 = -1;
-            int num7 = 1;
+            int iRetVal = -1;
             string rsMsg = string.Empty;
-            int num8 = 0;
-            Nucleus_GateWay.cNumberGenerator generator = null;
-            DataSet ds = null;
-            DataRow row3 = null;
+            int iCnt = 0;
+            Nucleus_GateWay.cNumberGenerator oGenerator = null;
+            DataSet oDsGenerate = null;
+            DataRow drInput = null;
             string rsErr = string.Empty;
-            bool flag = false;
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
@@ -777,129 +752,129 @@ namespace NumberGenerator
 
                 // The leading "*," in the command appears to be how GetData is told to return
                 // rows. All three overloads use the same form, and only a result of 1 lets
-                // generation continue. Any other result leaves num at -1.
-                num2 = this.oTools.GetData(this.oTools.Native, sqlCommands, ref set, ref rsMsg);
-                if (num2 == 1)
+                // generation continue. Any other result leaves iRet at -1.
+                iRetVal = this.oTools.GetData(this.oTools.Native, sqlCommands, ref oDsBlocks, ref rsMsg);
+                if (iRetVal == 1)
                 {
-                    if (set == null)
+                    if (oDsBlocks == null)
                     {
-                        return num;
+                        return iRet;
                     }
-                    if (set.Tables.Count == 0)
+                    if (oDsBlocks.Tables.Count == 0)
                     {
-                        return num;
+                        return iRet;
                     }
 
                     // BLK_NEW_VALUE holds the value chosen for each block. BLOCK_ID becomes the
                     // key, so a template that lists the same block twice throws here and ends with
                     // -1.
-                    set.Tables[0].Columns.Add("BLK_NEW_VALUE", typeof(string));
-                    set.Tables[0].AcceptChanges();
-                    set.Tables[0].PrimaryKey = new DataColumn[] { set.Tables[0].Columns["BLOCK_ID"] };
-                    set.Tables[0].AcceptChanges();
+                    oDsBlocks.Tables[0].Columns.Add("BLK_NEW_VALUE", typeof(string));
+                    oDsBlocks.Tables[0].AcceptChanges();
+                    oDsBlocks.Tables[0].PrimaryKey = new DataColumn[] { oDsBlocks.Tables[0].Columns["BLOCK_ID"] };
+                    oDsBlocks.Tables[0].AcceptChanges();
                     // Any LOV or Date block needs input from the user, so the silent path stops
                     // here and returns -1. Each Generate overload treats -1 as "open
                     // frmGenerateNumber instead", so a template with even one such block never
                     // gets a number without the dialog.
-                    rowArray = set.Tables[0].Select("BLOCK_TYPE = 'LOV' OR BLOCK_TYPE = 'Date'");
+                    drArrUserBlocks = oDsBlocks.Tables[0].Select("BLOCK_TYPE = 'LOV' OR BLOCK_TYPE = 'Date'");
 
-                    if ((rowArray != null) && (rowArray.Length > 0))
+                    if ((drArrUserBlocks != null) && (drArrUserBlocks.Length > 0))
                     {
-                        return num;
+                        return iRet;
                     }
-                    if (this.Is_Column_Exists_In_Dataset(set, "IS_USED") == -1)
+                    if (this.Is_Column_Exists_In_Dataset(oDsBlocks, "IS_USED") == -1)
                     {
-                        set.Tables[0].Columns.Add("IS_USED", typeof(int));
-                        set.Tables[0].AcceptChanges();
+                        oDsBlocks.Tables[0].Columns.Add("IS_USED", typeof(int));
+                        oDsBlocks.Tables[0].AcceptChanges();
                     }
                     // Only MANUAL blocks get a value filled in here. Other block types (LOV and
                     // Date were already rejected) go to the generator with an empty BLK_NEW_VALUE.
-                    foreach (DataRow row4 in set.Tables[0].Rows)
+                    foreach (DataRow drBlock in oDsBlocks.Tables[0].Rows)
                     {
-                        if (row4["BLOCK_TYPE"].ToString().ToUpper() == "MANUAL")
+                        if (drBlock["BLOCK_TYPE"].ToString().ToUpper() == "MANUAL")
                         {
-                            if (((row4["MAPPING_FIELD"].ToString() != "") && (oDsMapFields != null)) && ((oDsMapFields.Tables.Count > 0) && (oDsMapFields.Tables[0].Rows.Count > 0)))
+                            if (((drBlock["MAPPING_FIELD"].ToString() != "") && (oDsMapFields != null)) && ((oDsMapFields.Tables.Count > 0) && (oDsMapFields.Tables[0].Rows.Count > 0)))
                             {
                                 // Rows.Find needs oDsMapFields.Tables[0] to have a primary key, or
                                 // it throws; the catch then shows the message and the method
                                 // returns -1. The lookup key is MAPPING_FIELD in upper case, so
                                 // the key values in the map table must be stored in upper case to
                                 // match.
-                                row = oDsMapFields.Tables[0].Rows.Find(row4["MAPPING_FIELD"].ToString().ToUpper());
+                                drMapField = oDsMapFields.Tables[0].Rows.Find(drBlock["MAPPING_FIELD"].ToString().ToUpper());
 
-                                if ((row != null) && (row["FIELD_NAME"].ToString() != ""))
+                                if ((drMapField != null) && (drMapField["FIELD_NAME"].ToString() != ""))
                                 {
                                     // This overload copies the mapped value whole, without the
                                     // LENGTH truncation the other two overloads apply.
-                                    row4["BLK_NEW_VALUE"] = row["VALUE"].ToString();
+                                    drBlock["BLK_NEW_VALUE"] = drMapField["VALUE"].ToString();
                                     continue;
                                 }
 
                                 // A manual block with no usable mapped value needs DEFAULT_VALUE.
                                 // Without one the method returns -1, so the user is asked through
                                 // the dialog.
-                                if (!(row4["DEFAULT_VALUE"].ToString() != ""))
+                                if (!(drBlock["DEFAULT_VALUE"].ToString() != ""))
                                 {
-                                    return num;
+                                    return iRet;
                                 }
-                                row4["BLK_NEW_VALUE"] = row4["DEFAULT_VALUE"].ToString();
+                                drBlock["BLK_NEW_VALUE"] = drBlock["DEFAULT_VALUE"].ToString();
                                 continue;
                             }
 
                             // A manual block with no mapping field, or with empty map data, can
                             // only use DEFAULT_VALUE. An empty default returns -1 and sends the
                             // caller to the dialog.
-                            if (!(row4["DEFAULT_VALUE"].ToString() != ""))
+                            if (!(drBlock["DEFAULT_VALUE"].ToString() != ""))
                             {
-                                return num;
+                                return iRet;
                             }
-                            row4["BLK_NEW_VALUE"] = row4["DEFAULT_VALUE"].ToString();
+                            drBlock["BLK_NEW_VALUE"] = drBlock["DEFAULT_VALUE"].ToString();
                         }
                     }
-                    set.Tables[0].AcceptChanges();
-                    generator = new Nucleus_GateWay.cNumberGenerator(ref this.oTools);
-                    if (generator.GetSchemaGenerateNumber(ref ds, ref rsErr) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    oDsBlocks.Tables[0].AcceptChanges();
+                    oGenerator = new Nucleus_GateWay.cNumberGenerator(ref this.oTools);
+                    if (oGenerator.GetSchemaGenerateNumber(ref oDsGenerate, ref rsErr) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
                         throw new Exception(rsErr);
                     }
                     // The schema comes from the generator, so column names such as PROCESS_ID,
                     // TEMPLATE_ID and GEN_NO must match what it returns. PROCESS_ID 1 ties the
                     // main row to every block row added below.
-                    row3 = ds.Tables["INPUT_MAIN"].NewRow();
-                    row3["PROCESS_ID"] = 1;
-                    row3["TEMPLATE_ID"] = iTmpl_id;
-                    ds.Tables["INPUT_MAIN"].Rows.Add(row3);
-                    ds.AcceptChanges();
-                    for (num8 = 0; num8 < set.Tables[0].Rows.Count; num8++)
+                    drInput = oDsGenerate.Tables["INPUT_MAIN"].NewRow();
+                    drInput["PROCESS_ID"] = 1;
+                    drInput["TEMPLATE_ID"] = iTmpl_id;
+                    oDsGenerate.Tables["INPUT_MAIN"].Rows.Add(drInput);
+                    oDsGenerate.AcceptChanges();
+                    for (iCnt = 0; iCnt < oDsBlocks.Tables[0].Rows.Count; iCnt++)
                     {
-                        row3 = ds.Tables["INPUT_BLOCK_DETAILS"].NewRow();
-                        row3["PROCESS_ID"] = 1;
-                        row3["BLOCK_ID"] = Convert.ToInt32(set.Tables[0].Rows[num8]["BLOCK_ID"].ToString());
-                        if (set.Tables[0].Rows[num8]["BLOCK_TYPE"].ToString().ToUpper() == "DATE")
+                        drInput = oDsGenerate.Tables["INPUT_BLOCK_DETAILS"].NewRow();
+                        drInput["PROCESS_ID"] = 1;
+                        drInput["BLOCK_ID"] = Convert.ToInt32(oDsBlocks.Tables[0].Rows[iCnt]["BLOCK_ID"].ToString());
+                        if (oDsBlocks.Tables[0].Rows[iCnt]["BLOCK_TYPE"].ToString().ToUpper() == "DATE")
                         {
                             // Date values go to the generator in a fixed en-US form, so month
                             // names do not depend on the machine culture. For example, 5 March
                             // 2021 14:07:09 becomes "2021/Mar/05 14:07:09". A value that does not
                             // parse as a date throws.
-                            row3["BLOCK_VALUE"] = Convert.ToDateTime(set.Tables[0].Rows[num8]["BLK_NEW_VALUE"].ToString()).ToString("yyyy/MMM/dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
+                            drInput["BLOCK_VALUE"] = Convert.ToDateTime(oDsBlocks.Tables[0].Rows[iCnt]["BLK_NEW_VALUE"].ToString()).ToString("yyyy/MMM/dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
                         }
                         else
                         {
-                            row3["BLOCK_VALUE"] = set.Tables[0].Rows[num8]["BLK_NEW_VALUE"].ToString();
+                            drInput["BLOCK_VALUE"] = oDsBlocks.Tables[0].Rows[iCnt]["BLK_NEW_VALUE"].ToString();
                         }
-                        ds.Tables["INPUT_BLOCK_DETAILS"].Rows.Add(row3);
-                        ds.AcceptChanges();
+                        oDsGenerate.Tables["INPUT_BLOCK_DETAILS"].Rows.Add(drInput);
+                        oDsGenerate.AcceptChanges();
                     }
-                    if (generator.GenerateNumber(ref ds, ref rsErr, 0) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (oGenerator.GenerateNumber(ref oDsGenerate, ref rsErr, 0) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
-                        num = -1;
+                        iRet = -1;
                     }
                     else
                     {
                         // GEN_NO is read from the first INPUT_MAIN row after the generator fills
                         // it in. sNewNo is left untouched when generation fails.
-                        sNewNo = ds.Tables["INPUT_MAIN"].Rows[0]["GEN_NO"].ToString();
-                        num = 1;
+                        sNewNo = oDsGenerate.Tables["INPUT_MAIN"].Rows[0]["GEN_NO"].ToString();
+                        iRet = 1;
                     }
                 }
             }
@@ -915,7 +890,7 @@ namespace NumberGenerator
                 }
                 MessageBox.Show(ex.Message, this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -925,41 +900,18 @@ namespace NumberGenerator
         /// </summary>
         public int Generate_Number_Without_Selection(int iTmpl_id, DataSet oDsNextNumberInfo, ref string sNewNo, DataSet oDsMapFields, ref DataSet oDsUpdateFlag)
         {
-            int num = -1;
-            DataSet set = new DataSet();
-            DataSet set2 = new DataSet();
-            DataSet set3 = new DataSet();
-            DataSet set4 = new DataSet();
-            DataRow[] rowArray = null;
-            DataRow row = null;
+            int iRet = -1;
+            DataSet oDsBlocks = new DataSet();
+            DataRow[] drArrUserBlocks = null;
+            DataRow drMapField = null;
             string[] sqlCommands = new string[1];
-            string rsDDLQry = string.Empty;
-            string sQry = string.Empty;
-            string item = string.Empty;
-            string sReplaced = string.Empty;
-            string sLOVs = string.Empty;
-            string sLOV = string.Empty;
-            string rsNewBlockValue = string.Empty;
-            string[] strArray2 = new string[1];
-            int num2 = -1;
-            int num3 = -1;
-            string rsValue = string.Empty;
-            int num4 = -1;
-            int num5 = 0;
-            int num6 = -1;
-            DataRow row2 = null;
-            int num7 = 1;
+            int iRetVal = -1;
             string rsMsg = string.Empty;
-            bool flag = false;
-            int num8 = 0;
-            int num9 = 0;
-            DataRow row3 = null;
-            int num10 = 1;
-            Nucleus_GateWay.cNumberGenerator generator = null;
-            DataSet ds = null;
-            DataRow row5 = null;
+            int iTemp = 0;
+            Nucleus_GateWay.cNumberGenerator oGenerator = null;
+            DataSet oDsGenerate = null;
+            DataRow drInput = null;
             string rsErr = string.Empty;
-            bool flag2 = false;
             int templateIndependentBlockId = 0;
             try
             {
@@ -980,163 +932,163 @@ namespace NumberGenerator
 
                 sqlCommands[0] = "*,SELECT NGEN_TEMPLATE_DETAILS.TEMPLATE_ID,NGEN_BLOCK_MASTER.BLOCK_ID, NGEN_BLOCK_MASTER.BLOCK_CODE, NGEN_BLOCK_MASTER.BLOCK_DESC, NGEN_BLOCK_MASTER.BLOCK_TYPE,NGEN_BLOCK_MASTER.LENGTH, NGEN_BLOCK_MASTER.DATA_TYPE,  NGEN_TEMPLATE_DETAILS.POSITION, NGEN_TEMPLATE_DETAILS.IS_INDEPENDENT, NGEN_TEMPLATE_DETAILS.START_NO, NGEN_TEMPLATE_DETAILS.END_NO,NGEN_TEMPLATE_DETAILS.NEXT_NO, NGEN_TEMPLATE_DETAILS.SEPERATOR, NGEN_TEMPLATE_DETAILS.DEPENDENT_QUERY, NGEN_TEMPLATE_DETAILS.DISPLAY_ORDER,NGEN_BLOCK_MASTER.DEFAULT_VALUE,NGEN_BLOCK_MASTER.QUERY, NGEN_BLOCK_MASTER.DATE_FORMAT,NGEN_TEMPLATE_DETAILS.MAPPING_FIELD " + " FROM NGEN_TEMPLATE_DETAILS INNER JOIN NGEN_BLOCK_MASTER " + " ON NGEN_TEMPLATE_DETAILS.BLOCK_ID = NGEN_BLOCK_MASTER.BLOCK_ID " + " WHERE NGEN_TEMPLATE_DETAILS.TEMPLATE_ID= " + iTmpl_id.ToString() + " ORDER BY NGEN_TEMPLATE_DETAILS.POSITION";
 
-                num3 = this.oTools.GetData(this.oTools.Native, sqlCommands, ref set, ref rsMsg);
-                if (num3 == 1)
+                iRetVal = this.oTools.GetData(this.oTools.Native, sqlCommands, ref oDsBlocks, ref rsMsg);
+                if (iRetVal == 1)
                 {
-                    if (set == null || set.Tables == null || set.Tables.Count == 0)
+                    if (oDsBlocks == null || oDsBlocks.Tables == null || oDsBlocks.Tables.Count == 0)
                     {
-                        return num;
+                        return iRet;
                     }
-                    if (set.Tables.Count == 0)
+                    if (oDsBlocks.Tables.Count == 0)
                     {
-                        return num;
+                        return iRet;
                     }
 
                     // Each block gets a working value column. Keying on BLOCK_ID makes a
                     // duplicated block in one template throw.
-                    set.Tables[0].Columns.Add("BLK_NEW_VALUE", typeof(string));
-                    set.Tables[0].AcceptChanges();
-                    set.Tables[0].PrimaryKey = new DataColumn[] { set.Tables[0].Columns["BLOCK_ID"] };
-                    set.Tables[0].AcceptChanges();
+                    oDsBlocks.Tables[0].Columns.Add("BLK_NEW_VALUE", typeof(string));
+                    oDsBlocks.Tables[0].AcceptChanges();
+                    oDsBlocks.Tables[0].PrimaryKey = new DataColumn[] { oDsBlocks.Tables[0].Columns["BLOCK_ID"] };
+                    oDsBlocks.Tables[0].AcceptChanges();
                     // Any LOV or Date block means the number cannot be built without the user, so
                     // this returns -1 and the caller falls back to the dialog.
-                    rowArray = set.Tables[0].Select("BLOCK_TYPE = 'LOV' OR BLOCK_TYPE = 'Date'");
+                    drArrUserBlocks = oDsBlocks.Tables[0].Select("BLOCK_TYPE = 'LOV' OR BLOCK_TYPE = 'Date'");
 
-                    if ((rowArray != null) && (rowArray.Length > 0))
+                    if ((drArrUserBlocks != null) && (drArrUserBlocks.Length > 0))
                     {
-                        return num;
+                        return iRet;
                     }
-                    if (this.Is_Column_Exists_In_Dataset(set, "IS_USED") == -1)
+                    if (this.Is_Column_Exists_In_Dataset(oDsBlocks, "IS_USED") == -1)
                     {
-                        set.Tables[0].Columns.Add("IS_USED", typeof(int));
-                        set.Tables[0].AcceptChanges();
+                        oDsBlocks.Tables[0].Columns.Add("IS_USED", typeof(int));
+                        oDsBlocks.Tables[0].AcceptChanges();
                     }
-                    foreach (DataRow row4 in set.Tables[0].Rows)
+                    foreach (DataRow drBlock in oDsBlocks.Tables[0].Rows)
                     {
-                        if (row4["BLOCK_TYPE"].ToString().ToUpper() == "MANUAL")
+                        if (drBlock["BLOCK_TYPE"].ToString().ToUpper() == "MANUAL")
                         {
-                            if (((row4["MAPPING_FIELD"].ToString() != "") && (oDsMapFields != null)) && ((oDsMapFields.Tables.Count > 0) && (oDsMapFields.Tables[0].Rows.Count > 0)))
+                            if (((drBlock["MAPPING_FIELD"].ToString() != "") && (oDsMapFields != null)) && ((oDsMapFields.Tables.Count > 0) && (oDsMapFields.Tables[0].Rows.Count > 0)))
                             {
                                 // Rows.Find needs a primary key on the map table and matches the
                                 // upper-cased MAPPING_FIELD. A lowercase key in the map data will
                                 // not be found, and the block falls back to DEFAULT_VALUE.
-                                row = oDsMapFields.Tables[0].Rows.Find(row4["MAPPING_FIELD"].ToString().ToUpper());
+                                drMapField = oDsMapFields.Tables[0].Rows.Find(drBlock["MAPPING_FIELD"].ToString().ToUpper());
 
-                                if ((row != null) && (row["FIELD_NAME"].ToString() != ""))
+                                if ((drMapField != null) && (drMapField["FIELD_NAME"].ToString() != ""))
                                 {
                                     // A mapped value longer than the block LENGTH is cut to fit.
                                     // For example, LENGTH 4 with the value "ABCDEF" gives "ABCD".
                                     // A blank or non-numeric LENGTH makes Convert.ToInt32 throw,
                                     // which ends in the message box and a -1 return.
-                                    num9 = Convert.ToInt32(row4["LENGTH"].ToString());
-                                    if (num9 < row["VALUE"].ToString().Length)
+                                    iTemp = Convert.ToInt32(drBlock["LENGTH"].ToString());
+                                    if (iTemp < drMapField["VALUE"].ToString().Length)
                                     {
-                                        row4["BLK_NEW_VALUE"] = row["VALUE"].ToString().Substring(0, num9);
+                                        drBlock["BLK_NEW_VALUE"] = drMapField["VALUE"].ToString().Substring(0, iTemp);
                                     }
                                     else
                                     {
-                                        row4["BLK_NEW_VALUE"] = row["VALUE"].ToString();
+                                        drBlock["BLK_NEW_VALUE"] = drMapField["VALUE"].ToString();
                                     }
                                     continue;
                                 }
 
                                 // A manual block with no mapped value and no default cannot be
                                 // filled silently, so the method returns -1.
-                                if (!(row4["DEFAULT_VALUE"].ToString() != ""))
+                                if (!(drBlock["DEFAULT_VALUE"].ToString() != ""))
                                 {
-                                    return num;
+                                    return iRet;
                                 }
-                                row4["BLK_NEW_VALUE"] = row4["DEFAULT_VALUE"].ToString();
+                                drBlock["BLK_NEW_VALUE"] = drBlock["DEFAULT_VALUE"].ToString();
                                 continue;
                             }
 
                             // Without a mapping source the only fallback is DEFAULT_VALUE. If it
                             // is empty the method returns -1.
-                            if (!(row4["DEFAULT_VALUE"].ToString() != ""))
+                            if (!(drBlock["DEFAULT_VALUE"].ToString() != ""))
                             {
-                                return num;
+                                return iRet;
                             }
 
-                            row4["BLK_NEW_VALUE"] = row4["DEFAULT_VALUE"].ToString();
+                            drBlock["BLK_NEW_VALUE"] = drBlock["DEFAULT_VALUE"].ToString();
                         }
                     }
-                    set.Tables[0].AcceptChanges();
-                    generator = new Nucleus_GateWay.cNumberGenerator(ref this.oTools);
+                    oDsBlocks.Tables[0].AcceptChanges();
+                    oGenerator = new Nucleus_GateWay.cNumberGenerator(ref this.oTools);
 
-                    if (generator.GetSchemaGenerateNumber(ref ds, ref rsErr) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (oGenerator.GetSchemaGenerateNumber(ref oDsGenerate, ref rsErr) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
                         throw new Exception(rsErr);
                     }
 
                     // One INPUT_MAIN row carries the template. Every block and dependent row uses
                     // the same PROCESS_ID 1 so the generator can group them.
-                    row5 = ds.Tables["INPUT_MAIN"].NewRow();
-                    row5["PROCESS_ID"] = 1;
-                    row5["TEMPLATE_ID"] = iTmpl_id;
+                    drInput = oDsGenerate.Tables["INPUT_MAIN"].NewRow();
+                    drInput["PROCESS_ID"] = 1;
+                    drInput["TEMPLATE_ID"] = iTmpl_id;
 
-                    ds.Tables["INPUT_MAIN"].Rows.Add(row5);
-                    ds.AcceptChanges();
+                    oDsGenerate.Tables["INPUT_MAIN"].Rows.Add(drInput);
+                    oDsGenerate.AcceptChanges();
 
-                    for (num9 = 0; num9 < set.Tables[0].Rows.Count; num9++)
+                    for (iTemp = 0; iTemp < oDsBlocks.Tables[0].Rows.Count; iTemp++)
                     {
-                        row5 = ds.Tables["INPUT_BLOCK_DETAILS"].NewRow();
-                        row5["PROCESS_ID"] = 1;
-                        row5["BLOCK_ID"] = Convert.ToInt32(set.Tables[0].Rows[num9]["BLOCK_ID"].ToString());
+                        drInput = oDsGenerate.Tables["INPUT_BLOCK_DETAILS"].NewRow();
+                        drInput["PROCESS_ID"] = 1;
+                        drInput["BLOCK_ID"] = Convert.ToInt32(oDsBlocks.Tables[0].Rows[iTemp]["BLOCK_ID"].ToString());
 
-                        if (set.Tables[0].Rows[num9]["BLOCK_TYPE"].ToString().ToUpper() == "DATE")
+                        if (oDsBlocks.Tables[0].Rows[iTemp]["BLOCK_TYPE"].ToString().ToUpper() == "DATE")
                         {
                             // Dates are sent in the en-US "yyyy/MMM/dd HH:mm:ss" form, for example
                             // "2021/Mar/05 14:07:09". An empty or unparsable value throws and ends
                             // in the catch.
-                            row5["BLOCK_VALUE"] = Convert.ToDateTime(set.Tables[0].Rows[num9]["BLK_NEW_VALUE"].ToString()).ToString("yyyy/MMM/dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
+                            drInput["BLOCK_VALUE"] = Convert.ToDateTime(oDsBlocks.Tables[0].Rows[iTemp]["BLK_NEW_VALUE"].ToString()).ToString("yyyy/MMM/dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
                         }
                         else
                         {
-                            row5["BLOCK_VALUE"] = set.Tables[0].Rows[num9]["BLK_NEW_VALUE"].ToString();
+                            drInput["BLOCK_VALUE"] = oDsBlocks.Tables[0].Rows[iTemp]["BLK_NEW_VALUE"].ToString();
                         }
 
-                        ds.Tables["INPUT_BLOCK_DETAILS"].Rows.Add(row5);
-                        ds.AcceptChanges();
+                        oDsGenerate.Tables["INPUT_BLOCK_DETAILS"].Rows.Add(drInput);
+                        oDsGenerate.AcceptChanges();
 
-                        if (set.Tables[0].Rows[num9]["BLOCK_TYPE"].ToString().ToUpper() == "AUTOGENERATE")
+                        if (oDsBlocks.Tables[0].Rows[iTemp]["BLOCK_TYPE"].ToString().ToUpper() == "AUTOGENERATE")
                         {
                             // If a template has more than one AUTOGENERATE block, the last one in
                             // POSITION order wins. If it has none, the dependent rows below carry
                             // BLOCK_ID 0.
-                            templateIndependentBlockId = Convert.ToInt32(set.Tables[0].Rows[num9]["BLOCK_ID"].ToString());
+                            templateIndependentBlockId = Convert.ToInt32(oDsBlocks.Tables[0].Rows[iTemp]["BLOCK_ID"].ToString());
                         }
                     }
                     // The next-number info is optional. A null or empty DataSet simply sends no
                     // dependent rows.
                     if ((oDsNextNumberInfo != null) && (oDsNextNumberInfo.Tables.Count > 0) && (oDsNextNumberInfo.Tables[0].Rows.Count > 0))
                     {
-                        for (num9 = 0; num9 < oDsNextNumberInfo.Tables[0].Rows.Count; num9++)
+                        for (iTemp = 0; iTemp < oDsNextNumberInfo.Tables[0].Rows.Count; iTemp++)
                         {
                             // A next-number row is sent only when both ORDER_ID and
                             // TRANS_TYPE_CODE are set; rows with either one null are skipped. The
                             // table must contain both columns, or the indexer throws.
-                            if ((oDsNextNumberInfo.Tables[0].Rows[num9]["ORDER_ID"] != DBNull.Value) && (oDsNextNumberInfo.Tables[0].Rows[num9]["TRANS_TYPE_CODE"] != DBNull.Value))
+                            if ((oDsNextNumberInfo.Tables[0].Rows[iTemp]["ORDER_ID"] != DBNull.Value) && (oDsNextNumberInfo.Tables[0].Rows[iTemp]["TRANS_TYPE_CODE"] != DBNull.Value))
                             {
-                                row5 = ds.Tables["INPUT_DEPENDENT_DETAILS"].NewRow();
-                                row5["PROCESS_ID"] = 1;
-                                row5["BLOCK_ID"] = templateIndependentBlockId;
-                                row5["ORDER_ID"] = oDsNextNumberInfo.Tables[0].Rows[num9]["ORDER_ID"].ToString();
-                                row5["TRANS_TYPE_CODE"] = oDsNextNumberInfo.Tables[0].Rows[num9]["TRANS_TYPE_CODE"].ToString();
-                                ds.Tables["INPUT_DEPENDENT_DETAILS"].Rows.Add(row5);
-                                ds.AcceptChanges();
+                                drInput = oDsGenerate.Tables["INPUT_DEPENDENT_DETAILS"].NewRow();
+                                drInput["PROCESS_ID"] = 1;
+                                drInput["BLOCK_ID"] = templateIndependentBlockId;
+                                drInput["ORDER_ID"] = oDsNextNumberInfo.Tables[0].Rows[iTemp]["ORDER_ID"].ToString();
+                                drInput["TRANS_TYPE_CODE"] = oDsNextNumberInfo.Tables[0].Rows[iTemp]["TRANS_TYPE_CODE"].ToString();
+                                oDsGenerate.Tables["INPUT_DEPENDENT_DETAILS"].Rows.Add(drInput);
+                                oDsGenerate.AcceptChanges();
                             }
                         }
                     }
-                    if (generator.GenerateNumber(ref ds, ref rsErr, 0) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (oGenerator.GenerateNumber(ref oDsGenerate, ref rsErr, 0) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
-                        num = -1;
+                        iRet = -1;
                     }
                     else
                     {
                         // GEN_NO is written back by the generator into the main row. On failure
                         // sNewNo keeps whatever the caller passed in.
-                        sNewNo = ds.Tables["INPUT_MAIN"].Rows[0]["GEN_NO"].ToString();
-                        num = 1;
+                        sNewNo = oDsGenerate.Tables["INPUT_MAIN"].Rows[0]["GEN_NO"].ToString();
+                        iRet = 1;
                     }
                 }
             }
@@ -1151,7 +1103,7 @@ namespace NumberGenerator
                 }
                 MessageBox.Show(exception.Message, this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -1160,41 +1112,18 @@ namespace NumberGenerator
         /// </summary>
         public int Generate_Number_Without_Selection(int iTmpl_id, DataSet oDsNextNumberInfo, ref string sNewNo, DataSet oDsMapFields, ref DataSet oDsUpdateFlag, ref int iNCounter)
         {
-            int num = -1;
-            DataSet set = new DataSet();
-            DataSet set2 = new DataSet();
-            DataSet set3 = new DataSet();
-            DataSet set4 = new DataSet();
-            DataRow[] rowArray = null;
-            DataRow row = null;
+            int iRet = -1;
+            DataSet oDsBlocks = new DataSet();
+            DataRow[] drArrUserBlocks = null;
+            DataRow drMapField = null;
             string[] sqlCommands = new string[1];
-            string rsDDLQry = string.Empty;
-            string sQry = string.Empty;
-            string item = string.Empty;
-            string sReplaced = string.Empty;
-            string sLOVs = string.Empty;
-            string sLOV = string.Empty;
-            string rsNewBlockValue = string.Empty;
-            string[] strArray2 = new string[1];
-            int num2 = -1;
-            int num3 = -1;
-            string rsValue = string.Empty;
-            int num4 = -1;
-            int num5 = 0;
-            int num6 = -1;
-            DataRow row2 = null;
-            int num7 = 1;
+            int iRetVal = -1;
             string rsMsg = string.Empty;
-            bool flag = false;
-            int num8 = 0;
-            int num9 = 0;
-            DataRow row3 = null;
-            int num10 = 1;
-            Nucleus_GateWay.cNumberGenerator generator = null;
-            DataSet ds = null;
-            DataRow row5 = null;
+            int iTemp = 0;
+            Nucleus_GateWay.cNumberGenerator oGenerator = null;
+            DataSet oDsGenerate = null;
+            DataRow drInput = null;
             string rsErr = string.Empty;
-            bool flag2 = false;
             int templateIndependentBlockId = 0;
             try
             {
@@ -1216,63 +1145,63 @@ namespace NumberGenerator
                 Cursor.Current = Cursors.WaitCursor;
                 sqlCommands[0] = "*,SELECT NGEN_TEMPLATE_DETAILS.TEMPLATE_ID,NGEN_BLOCK_MASTER.BLOCK_ID, NGEN_BLOCK_MASTER.BLOCK_CODE, NGEN_BLOCK_MASTER.BLOCK_DESC, NGEN_BLOCK_MASTER.BLOCK_TYPE,NGEN_BLOCK_MASTER.LENGTH, NGEN_BLOCK_MASTER.DATA_TYPE,  NGEN_TEMPLATE_DETAILS.POSITION, NGEN_TEMPLATE_DETAILS.IS_INDEPENDENT, NGEN_TEMPLATE_DETAILS.START_NO, NGEN_TEMPLATE_DETAILS.END_NO,NGEN_TEMPLATE_DETAILS.NEXT_NO, NGEN_TEMPLATE_DETAILS.SEPERATOR, NGEN_TEMPLATE_DETAILS.DEPENDENT_QUERY, NGEN_TEMPLATE_DETAILS.DISPLAY_ORDER,NGEN_BLOCK_MASTER.DEFAULT_VALUE,NGEN_BLOCK_MASTER.QUERY, NGEN_BLOCK_MASTER.DATE_FORMAT,NGEN_TEMPLATE_DETAILS.MAPPING_FIELD " + " FROM NGEN_TEMPLATE_DETAILS INNER JOIN NGEN_BLOCK_MASTER " + " ON NGEN_TEMPLATE_DETAILS.BLOCK_ID = NGEN_BLOCK_MASTER.BLOCK_ID " + " WHERE NGEN_TEMPLATE_DETAILS.TEMPLATE_ID= " + iTmpl_id.ToString() + " ORDER BY NGEN_TEMPLATE_DETAILS.POSITION";
 
-                num3 = this.oTools.GetData(this.oTools.Native, sqlCommands, ref set, ref rsMsg);
-                if (num3 == 1)
+                iRetVal = this.oTools.GetData(this.oTools.Native, sqlCommands, ref oDsBlocks, ref rsMsg);
+                if (iRetVal == 1)
                 {
-                    if (set == null || set.Tables == null || set.Tables.Count == 0)
+                    if (oDsBlocks == null || oDsBlocks.Tables == null || oDsBlocks.Tables.Count == 0)
                     {
-                        return num;
+                        return iRet;
                     }
-                    if (set.Tables.Count == 0)
+                    if (oDsBlocks.Tables.Count == 0)
                     {
-                        return num;
+                        return iRet;
                     }
 
                     // This adds the working value column and keys the rows on BLOCK_ID. Duplicate
                     // block ids in one template throw, and the caller gets -1.
-                    set.Tables[0].Columns.Add("BLK_NEW_VALUE", typeof(string));
-                    set.Tables[0].AcceptChanges();
-                    set.Tables[0].PrimaryKey = new DataColumn[] { set.Tables[0].Columns["BLOCK_ID"] };
-                    set.Tables[0].AcceptChanges();
+                    oDsBlocks.Tables[0].Columns.Add("BLK_NEW_VALUE", typeof(string));
+                    oDsBlocks.Tables[0].AcceptChanges();
+                    oDsBlocks.Tables[0].PrimaryKey = new DataColumn[] { oDsBlocks.Tables[0].Columns["BLOCK_ID"] };
+                    oDsBlocks.Tables[0].AcceptChanges();
                     // Any LOV or Date block forces the -1 return, and the caller then shows the
                     // dialog. This check must stay ahead of the manual-block loop so nothing is
                     // sent to the generator for such templates.
-                    rowArray = set.Tables[0].Select("BLOCK_TYPE = 'LOV' OR BLOCK_TYPE = 'Date'");
+                    drArrUserBlocks = oDsBlocks.Tables[0].Select("BLOCK_TYPE = 'LOV' OR BLOCK_TYPE = 'Date'");
 
-                    if ((rowArray != null) && (rowArray.Length > 0))
+                    if ((drArrUserBlocks != null) && (drArrUserBlocks.Length > 0))
                     {
-                        return num;
+                        return iRet;
                     }
-                    if (this.Is_Column_Exists_In_Dataset(set, "IS_USED") == -1)
+                    if (this.Is_Column_Exists_In_Dataset(oDsBlocks, "IS_USED") == -1)
                     {
-                        set.Tables[0].Columns.Add("IS_USED", typeof(int));
-                        set.Tables[0].AcceptChanges();
+                        oDsBlocks.Tables[0].Columns.Add("IS_USED", typeof(int));
+                        oDsBlocks.Tables[0].AcceptChanges();
                     }
-                    foreach (DataRow row4 in set.Tables[0].Rows)
+                    foreach (DataRow drBlock in oDsBlocks.Tables[0].Rows)
                     {
-                        if (row4["BLOCK_TYPE"].ToString().ToUpper() == "MANUAL")
+                        if (drBlock["BLOCK_TYPE"].ToString().ToUpper() == "MANUAL")
                         {
-                            if (((row4["MAPPING_FIELD"].ToString() != "") && (oDsMapFields != null)) && ((oDsMapFields.Tables.Count > 0) && (oDsMapFields.Tables[0].Rows.Count > 0)))
+                            if (((drBlock["MAPPING_FIELD"].ToString() != "") && (oDsMapFields != null)) && ((oDsMapFields.Tables.Count > 0) && (oDsMapFields.Tables[0].Rows.Count > 0)))
                             {
                                 // This lookup needs a primary key on oDsMapFields.Tables[0] and an
                                 // upper-case key value. Without a match the block uses
                                 // DEFAULT_VALUE, or the method returns -1 if there is no default.
-                                row = oDsMapFields.Tables[0].Rows.Find(row4["MAPPING_FIELD"].ToString().ToUpper());
+                                drMapField = oDsMapFields.Tables[0].Rows.Find(drBlock["MAPPING_FIELD"].ToString().ToUpper());
 
-                                if ((row != null) && (row["FIELD_NAME"].ToString() != ""))
+                                if ((drMapField != null) && (drMapField["FIELD_NAME"].ToString() != ""))
                                 {
                                     // The mapped value is truncated to LENGTH characters. For
                                     // example, LENGTH 3 and "XY12" give "XY1". A LENGTH that is
                                     // not an integer throws and goes to the catch.
-                                    num9 = Convert.ToInt32(row4["LENGTH"].ToString());
+                                    iTemp = Convert.ToInt32(drBlock["LENGTH"].ToString());
 
-                                    if (num9 < row["VALUE"].ToString().Length)
+                                    if (iTemp < drMapField["VALUE"].ToString().Length)
                                     {
-                                        row4["BLK_NEW_VALUE"] = row["VALUE"].ToString().Substring(0, num9);
+                                        drBlock["BLK_NEW_VALUE"] = drMapField["VALUE"].ToString().Substring(0, iTemp);
                                     }
                                     else
                                     {
-                                        row4["BLK_NEW_VALUE"] = row["VALUE"].ToString();
+                                        drBlock["BLK_NEW_VALUE"] = drMapField["VALUE"].ToString();
                                     }
                                     
                                     continue;
@@ -1281,81 +1210,81 @@ namespace NumberGenerator
                                 // No mapped value and no default value mean a manual entry is
                                 // needed, so the method returns -1 and the caller opens the
                                 // dialog.
-                                if (!(row4["DEFAULT_VALUE"].ToString() != ""))
+                                if (!(drBlock["DEFAULT_VALUE"].ToString() != ""))
                                 {
-                                    return num;
+                                    return iRet;
                                 }
 
-                                row4["BLK_NEW_VALUE"] = row4["DEFAULT_VALUE"].ToString();
+                                drBlock["BLK_NEW_VALUE"] = drBlock["DEFAULT_VALUE"].ToString();
                                 continue;
                             }
 
                             // DEFAULT_VALUE is the only source left here. If it is empty the
                             // method returns -1.
-                            if (!(row4["DEFAULT_VALUE"].ToString() != ""))
+                            if (!(drBlock["DEFAULT_VALUE"].ToString() != ""))
                             {
-                                return num;
+                                return iRet;
                             }
-                            row4["BLK_NEW_VALUE"] = row4["DEFAULT_VALUE"].ToString();
+                            drBlock["BLK_NEW_VALUE"] = drBlock["DEFAULT_VALUE"].ToString();
                         }
                     }
-                    set.Tables[0].AcceptChanges();
-                    generator = new Nucleus_GateWay.cNumberGenerator(ref this.oTools);
+                    oDsBlocks.Tables[0].AcceptChanges();
+                    oGenerator = new Nucleus_GateWay.cNumberGenerator(ref this.oTools);
 
-                    if (generator.GetSchemaGenerateNumber(ref ds, ref rsErr) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (oGenerator.GetSchemaGenerateNumber(ref oDsGenerate, ref rsErr) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
                         throw new Exception(rsErr);
                     }
                     // A single main row with PROCESS_ID 1. The block and dependent rows below must
                     // use the same id.
-                    row5 = ds.Tables["INPUT_MAIN"].NewRow();
-                    row5["PROCESS_ID"] = 1;
-                    row5["TEMPLATE_ID"] = iTmpl_id;
-                    ds.Tables["INPUT_MAIN"].Rows.Add(row5);
-                    ds.AcceptChanges();
+                    drInput = oDsGenerate.Tables["INPUT_MAIN"].NewRow();
+                    drInput["PROCESS_ID"] = 1;
+                    drInput["TEMPLATE_ID"] = iTmpl_id;
+                    oDsGenerate.Tables["INPUT_MAIN"].Rows.Add(drInput);
+                    oDsGenerate.AcceptChanges();
 
-                    for (num9 = 0; num9 < set.Tables[0].Rows.Count; num9++)
+                    for (iTemp = 0; iTemp < oDsBlocks.Tables[0].Rows.Count; iTemp++)
                     {
-                        row5 = ds.Tables["INPUT_BLOCK_DETAILS"].NewRow();
-                        row5["PROCESS_ID"] = 1;
-                        row5["BLOCK_ID"] = Convert.ToInt32(set.Tables[0].Rows[num9]["BLOCK_ID"].ToString());
+                        drInput = oDsGenerate.Tables["INPUT_BLOCK_DETAILS"].NewRow();
+                        drInput["PROCESS_ID"] = 1;
+                        drInput["BLOCK_ID"] = Convert.ToInt32(oDsBlocks.Tables[0].Rows[iTemp]["BLOCK_ID"].ToString());
 
-                        if (set.Tables[0].Rows[num9]["BLOCK_TYPE"].ToString().ToUpper() == "DATE")
+                        if (oDsBlocks.Tables[0].Rows[iTemp]["BLOCK_TYPE"].ToString().ToUpper() == "DATE")
                         {
                             // The date is sent in fixed en-US form so the generator always sees
                             // English month abbreviations, whatever the client culture.
-                            row5["BLOCK_VALUE"] = Convert.ToDateTime(set.Tables[0].Rows[num9]["BLK_NEW_VALUE"].ToString()).ToString("yyyy/MMM/dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
+                            drInput["BLOCK_VALUE"] = Convert.ToDateTime(oDsBlocks.Tables[0].Rows[iTemp]["BLK_NEW_VALUE"].ToString()).ToString("yyyy/MMM/dd HH:mm:ss", CultureInfo.CreateSpecificCulture("en-US"));
                         }
                         else
                         {
-                            row5["BLOCK_VALUE"] = set.Tables[0].Rows[num9]["BLK_NEW_VALUE"].ToString();
+                            drInput["BLOCK_VALUE"] = oDsBlocks.Tables[0].Rows[iTemp]["BLK_NEW_VALUE"].ToString();
                         }
-                        ds.Tables["INPUT_BLOCK_DETAILS"].Rows.Add(row5);
-                        ds.AcceptChanges();
+                        oDsGenerate.Tables["INPUT_BLOCK_DETAILS"].Rows.Add(drInput);
+                        oDsGenerate.AcceptChanges();
 
-                        if (set.Tables[0].Rows[num9]["BLOCK_TYPE"].ToString().ToUpper() == "AUTOGENERATE")
+                        if (oDsBlocks.Tables[0].Rows[iTemp]["BLOCK_TYPE"].ToString().ToUpper() == "AUTOGENERATE")
                         {
                             // The last AUTOGENERATE block in POSITION order is the one tied to the
                             // order and transaction rows below. With none, the id stays 0.
-                            templateIndependentBlockId = Convert.ToInt32(set.Tables[0].Rows[num9]["BLOCK_ID"].ToString());
+                            templateIndependentBlockId = Convert.ToInt32(oDsBlocks.Tables[0].Rows[iTemp]["BLOCK_ID"].ToString());
                         }
                     }
                     if ((oDsNextNumberInfo != null) && (oDsNextNumberInfo.Tables.Count > 0) && (oDsNextNumberInfo.Tables[0].Rows.Count > 0))
                     {
-                        for (num9 = 0; num9 < oDsNextNumberInfo.Tables[0].Rows.Count; num9++)
+                        for (iTemp = 0; iTemp < oDsNextNumberInfo.Tables[0].Rows.Count; iTemp++)
                         {
                             // Rows where ORDER_ID or TRANS_TYPE_CODE is DBNull are ignored. Each
                             // kept row becomes one INPUT_DEPENDENT_DETAILS row under the
                             // AUTOGENERATE block id.
-                            if ((oDsNextNumberInfo.Tables[0].Rows[num9]["ORDER_ID"] != DBNull.Value) && (oDsNextNumberInfo.Tables[0].Rows[num9]["TRANS_TYPE_CODE"] != DBNull.Value))
+                            if ((oDsNextNumberInfo.Tables[0].Rows[iTemp]["ORDER_ID"] != DBNull.Value) && (oDsNextNumberInfo.Tables[0].Rows[iTemp]["TRANS_TYPE_CODE"] != DBNull.Value))
                             {
-                                row5 = ds.Tables["INPUT_DEPENDENT_DETAILS"].NewRow();
-                                row5["PROCESS_ID"] = 1;
-                                row5["BLOCK_ID"] = templateIndependentBlockId;
-                                row5["ORDER_ID"] = oDsNextNumberInfo.Tables[0].Rows[num9]["ORDER_ID"].ToString();
-                                row5["TRANS_TYPE_CODE"] = oDsNextNumberInfo.Tables[0].Rows[num9]["TRANS_TYPE_CODE"].ToString();
-                                ds.Tables["INPUT_DEPENDENT_DETAILS"].Rows.Add(row5);
-                                ds.AcceptChanges();
+                                drInput = oDsGenerate.Tables["INPUT_DEPENDENT_DETAILS"].NewRow();
+                                drInput["PROCESS_ID"] = 1;
+                                drInput["BLOCK_ID"] = templateIndependentBlockId;
+                                drInput["ORDER_ID"] = oDsNextNumberInfo.Tables[0].Rows[iTemp]["ORDER_ID"].ToString();
+                                drInput["TRANS_TYPE_CODE"] = oDsNextNumberInfo.Tables[0].Rows[iTemp]["TRANS_TYPE_CODE"].ToString();
+                                oDsGenerate.Tables["INPUT_DEPENDENT_DETAILS"].Rows.Add(drInput);
+                                oDsGenerate.AcceptChanges();
                             }
                         }
                     }
@@ -1363,14 +1292,14 @@ namespace NumberGenerator
                     // The counter goes to the generator as an offset. It is bumped only on
                     // success, so a caller that loops gets consecutive offsets, for example 0, 1,
                     // 2 for three numbers, and a failed call does not use up a slot.
-                    if (generator.GenerateNumber(ref ds, ref rsErr, iNCounter) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                    if (oGenerator.GenerateNumber(ref oDsGenerate, ref rsErr, iNCounter) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                     {
-                        num = -1;
+                        iRet = -1;
                     }
                     else
                     {
-                        sNewNo = ds.Tables["INPUT_MAIN"].Rows[0]["GEN_NO"].ToString();
-                        num = 1;
+                        sNewNo = oDsGenerate.Tables["INPUT_MAIN"].Rows[0]["GEN_NO"].ToString();
+                        iRet = 1;
                         // The counter advances only after GEN_NO has been read. The dialog
                         // overloads hand the same counter back through iIncrNum.
                         iNCounter++;
@@ -1388,12 +1317,12 @@ namespace NumberGenerator
                 }
                 MessageBox.Show(exception.Message, this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            return num;
+            return iRet;
         }
 
         public int Get_Template(int iModule_id, ref int riTemplate_id, ref string rsTemplate_Desc, ref string rsErr)
         {
-            int num = 1;
+            int iRet = 1;
             try
             {
                 frmTemplateSearch search = new frmTemplateSearch(iModule_id, ref this.oTools)
@@ -1415,15 +1344,15 @@ namespace NumberGenerator
                 catch
                 {
                 }
-                num = -1;
+                iRet = -1;
                 rsErr = exception.Message;
             }
-            return num;
+            return iRet;
         }
 
         public int Get_Templates(int iModule_id, string sSelTempIds, ref string rsTemplate_ids, ref string rsErr)
         {
-            int num = 1;
+            int iRet = 1;
             try
             {
                 frmTemplateSearch search = new frmTemplateSearch(iModule_id, sSelTempIds, ref this.oTools)
@@ -1444,15 +1373,15 @@ namespace NumberGenerator
                 catch
                 {
                 }
-                num = -1;
+                iRet = -1;
                 rsErr = exception.Message;
             }
-            return num;
+            return iRet;
         }
 
         public int SelectIndependentLOV(ref DataSet roDSTemplates, ref string rsLOV, ref string rsErr)
         {
-            int num = 1;
+            int iRet = 1;
             try
             {
                 frmIndependentLov lov = new frmIndependentLov(ref roDSTemplates, ref this.oTools)
@@ -1472,15 +1401,15 @@ namespace NumberGenerator
                 catch
                 {
                 }
-                num = -1;
+                iRet = -1;
                 rsErr = exception.Message;
             }
-            return num;
+            return iRet;
         }
 
         public int SelectDependentLOV(ref DataSet roDSTemplates, ref DataSet roDSDepBlocks, ref string rsLOV, ref string rsErr)
         {
-            int num = 1;
+            int iRet = 1;
             try
             {
                 frmDependentLov lov = new frmDependentLov(ref roDSTemplates, ref roDSDepBlocks, ref this.oTools)
@@ -1500,15 +1429,15 @@ namespace NumberGenerator
                 catch
                 {
                 }
-                num = -1;
+                iRet = -1;
                 rsErr = exception.Message;
             }
-            return num;
+            return iRet;
         }
 
         public int SelectManualEntry(ref DataSet roDSTemplates, ref string rsLOV, ref string rsErr)
         {
-            int num = 1;
+            int iRet = 1;
             try
             {
                 frmMaualEntry entry = new frmMaualEntry(ref roDSTemplates, ref this.oTools)
@@ -1531,24 +1460,24 @@ namespace NumberGenerator
                 catch
                 {
                 }
-                num = -1;
+                iRet = -1;
                 rsErr = exception.Message;
             }
-            return num;
+            return iRet;
         }
 
         public int SelectWrenchValues(ref DataSet oDsTemplate, ref string rsLOV, ref string rsErr)
         {
-            int num = 1;
+            int iRet = 1;
             try
             {
-                frmWrenchValues values = new frmWrenchValues(ref oDsTemplate, ref this.oTools)
+                frmWrenchValues ofrmWrenchValues = new frmWrenchValues(ref oDsTemplate, ref this.oTools)
                 {
                     StartPosition = FormStartPosition.CenterScreen
                 };
-                values.ShowDialog();
-                rsLOV = values.sValue;
-                values.Close();
+                ofrmWrenchValues.ShowDialog();
+                rsLOV = ofrmWrenchValues.sValue;
+                ofrmWrenchValues.Close();
             }
             catch (Exception exception)
             {
@@ -1559,24 +1488,24 @@ namespace NumberGenerator
                 catch
                 {
                 }
-                num = -1;
+                iRet = -1;
                 rsErr = exception.Message;
             }
-            return num;
+            return iRet;
         }
 
         public int SelectWrenchValues(ref DataSet oDsTemplate, ref DataSet oDsDepBlocks, ref string rsLOV, ref string rsErr)
         {
-            int num = 1;
+            int iRet = 1;
             try
             {
-                frmWrenchValues values = new frmWrenchValues(ref oDsTemplate, ref oDsDepBlocks, ref this.oTools)
+                frmWrenchValues ofrmWrenchValues = new frmWrenchValues(ref oDsTemplate, ref oDsDepBlocks, ref this.oTools)
                 {
                     StartPosition = FormStartPosition.CenterScreen
                 };
-                values.ShowDialog();
-                rsLOV = values.sValue;
-                values.Close();
+                ofrmWrenchValues.ShowDialog();
+                rsLOV = ofrmWrenchValues.sValue;
+                ofrmWrenchValues.Close();
             }
             catch (Exception exception)
             {
@@ -1587,10 +1516,10 @@ namespace NumberGenerator
                 catch
                 {
                 }
-                num = -1;
+                iRet = -1;
                 rsErr = exception.Message;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -1601,12 +1530,12 @@ namespace NumberGenerator
         /// </summary>
         public int ReplaceTags(string sQry, DataSet oDSTagValues, string sBTagSymbol, string sFTagSymbol, ref string sReplaced, ref string rsErr)
         {
-            bool flag = true;
-            string str = "";
-            int num2 = 0;
-            int num3 = 0;
-            int num = 1;
-            DataRow[] rowArray = null;
+            bool bLoop = true;
+            string sTag = "";
+            int iTagStart = 0;
+            int iTagEnd = 0;
+            int iRet = 1;
+            DataRow[] drArrTagValues = null;
             try
             {
                 if (sQry.Trim() == string.Empty)
@@ -1629,41 +1558,41 @@ namespace NumberGenerator
                 {
                     throw new Exception("Dataset is empty.");
                 }
-                num2 = sQry.IndexOf(sBTagSymbol);
-                num3 = sQry.IndexOf(sFTagSymbol);
-                if ((num2 != -1) && (num3 != -1))
+                iTagStart = sQry.IndexOf(sBTagSymbol);
+                iTagEnd = sQry.IndexOf(sFTagSymbol);
+                if ((iTagStart != -1) && (iTagEnd != -1))
                 {
-                    while (flag)
+                    while (bLoop)
                     {
                         // An end symbol found before a begin symbol stops the loop with an error
                         // instead of taking a negative-length substring.
-                        if (num2 > num3)
+                        if (iTagStart > iTagEnd)
                         {
                             throw new Exception("Invalid tag field found in the string.");
                         }
-                        str = sQry.Substring(num2 + 2, (num3 - num2) - 2);
-                        rowArray = oDSTagValues.Tables[0].Select(oDSTagValues.Tables[0].Columns[0].ToString() + "='" + str + "'");
+                        sTag = sQry.Substring(iTagStart + 2, (iTagEnd - iTagStart) - 2);
+                        drArrTagValues = oDSTagValues.Tables[0].Select(oDSTagValues.Tables[0].Columns[0].ToString() + "='" + sTag + "'");
 
                         // Every tag must have a row, or the whole replacement fails and sReplaced
                         // keeps its old value.
-                        if (((rowArray == null) || (rowArray.Length == 0)))
+                        if (((drArrTagValues == null) || (drArrTagValues.Length == 0)))
                         {
-                            throw new Exception("No value exists in the data for the tag field " + str);
+                            throw new Exception("No value exists in the data for the tag field " + sTag);
                         }
-                        foreach (DataRow row in rowArray)
+                        foreach (DataRow drTagValue in drArrTagValues)
                         {
-                            sQry = sQry.Replace(sBTagSymbol + str + sFTagSymbol, row[1].ToString());
+                            sQry = sQry.Replace(sBTagSymbol + sTag + sFTagSymbol, drTagValue[1].ToString());
                         }
                         // The search restarts from the start of the string, and the loop stops as
                         // soon as either symbol is gone. A text with no tags is returned
                         // unchanged.
-                        num2 = sQry.IndexOf(sBTagSymbol);
-                        if (num2 == -1)
+                        iTagStart = sQry.IndexOf(sBTagSymbol);
+                        if (iTagStart == -1)
                         {
                             break;
                         }
-                        num3 = sQry.IndexOf(sFTagSymbol);
-                        if (num3 == -1)
+                        iTagEnd = sQry.IndexOf(sFTagSymbol);
+                        if (iTagEnd == -1)
                         {
                             break;
                         }
@@ -1680,10 +1609,10 @@ namespace NumberGenerator
                 catch
                 {
                 }
-                num = -1;
+                iRet = -1;
                 rsErr = exception.Message;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -1693,7 +1622,7 @@ namespace NumberGenerator
         /// </summary>
         public int GetFormattedDate(ref string rsDate, string sFormat, ref string rsErr)
         {
-            int num = -1;
+            int iRet = -1;
             try
             {
                 if (sFormat != "")
@@ -1732,7 +1661,7 @@ namespace NumberGenerator
                     // throws and gives -1.
                     rsDate = Convert.ToDateTime(rsDate).ToString(sFormat, CultureInfo.CreateSpecificCulture("en-US"));
                 }
-                num = 1;
+                iRet = 1;
             }
             catch (Exception exception)
             {
@@ -1746,7 +1675,7 @@ namespace NumberGenerator
 
                 rsErr = exception.Message;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -1755,7 +1684,7 @@ namespace NumberGenerator
         /// </summary>
         public int GetBlock_Seperator(int iSeperator, ref string rsSeperator)
         {
-            int num = -1;
+            int iRet = -1;
             try
             {
                 switch (iSeperator)
@@ -1784,7 +1713,7 @@ namespace NumberGenerator
                         rsSeperator = "";
                         break;
                 }
-                num = 1;
+                iRet = 1;
             }
             catch (Exception exception)
             {
@@ -1797,7 +1726,7 @@ namespace NumberGenerator
                 }
                 MessageBox.Show(exception.Message, this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -1806,45 +1735,45 @@ namespace NumberGenerator
         /// </summary>
         public int Update_Status(DataSet oDsUpdateFlag)
         {
-            int num = 0;
+            int iRowCount = 0;
             string[] sqlCommands = null;
-            string[] strArray2 = null;
-            int num2 = 0;
+            string[] sResults = null;
+            int iIndx = 0;
             string rsErr = string.Empty;
-            int num4 = -1;
+            int iRet = -1;
             try
             {
                 if ((oDsUpdateFlag != null) && (oDsUpdateFlag.Tables.Count > 0))
                 {
-                    num = oDsUpdateFlag.Tables[0].Rows.Count;
-                    if (num > 0)
+                    iRowCount = oDsUpdateFlag.Tables[0].Rows.Count;
+                    if (iRowCount > 0)
                     {
-                        sqlCommands = new string[num];
-                        strArray2 = new string[num];
-                        num2 = 0;
+                        sqlCommands = new string[iRowCount];
+                        sResults = new string[iRowCount];
+                        iIndx = 0;
 
                         foreach (DataRow row in oDsUpdateFlag.Tables[0].Rows)
                         {
-                            sqlCommands[num2] = row["QUERY"].ToString();
-                            num2++;
+                            sqlCommands[iIndx] = row["QUERY"].ToString();
+                            iIndx++;
                         }
-                        num4 = this.oTools.ExecuteSQL(this.oTools.Native, sqlCommands, ref strArray2, ref rsErr);
+                        iRet = this.oTools.ExecuteSQL(this.oTools.Native, sqlCommands, ref sResults, ref rsErr);
                     }
                     else
                     {
-                        num4 = 1;
+                        iRet = 1;
                     }
                 }
                 else
                 {
-                    num4 = 1;
+                    iRet = 1;
                 }
             }
             catch
             {
             }
 
-            return num4;
+            return iRet;
         }
 
         /// <summary>
@@ -1853,7 +1782,7 @@ namespace NumberGenerator
         /// </summary>
         public int Is_Column_Exists_In_Dataset(DataSet oDsTemp, string sColumnName)
         {
-            int num = -1;
+            int iRet = -1;
             try
             {
                 if ((oDsTemp != null) && (oDsTemp.Tables.Count > 0))
@@ -1861,14 +1790,14 @@ namespace NumberGenerator
                     DataColumnCollection columns = oDsTemp.Tables[0].Columns;
                     if (columns.Contains(sColumnName))
                     {
-                        num = 1;
+                        iRet = 1;
                     }
                 }
             }
             catch
             {
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -1877,15 +1806,15 @@ namespace NumberGenerator
         /// </summary>
         public int GetDeletedNumbers(int iModuleId, int iTmplId, ref string rsSelctedNumber, ref string sErr)
         {
-            int num = -1;
+            int iRet = -1;
             try
             {
-                frmSelectDeletedNumber number = new frmSelectDeletedNumber(ref this.oTools, iModuleId, iTmplId);
-                number.ShowDialog();
-                rsSelctedNumber = number.sSelectedNumber;
-                number.Close();
-                number.Dispose();
-                num = 1;
+                frmSelectDeletedNumber ofrmSelectDeletedNumber = new frmSelectDeletedNumber(ref this.oTools, iModuleId, iTmplId);
+                ofrmSelectDeletedNumber.ShowDialog();
+                rsSelctedNumber = ofrmSelectDeletedNumber.sSelectedNumber;
+                ofrmSelectDeletedNumber.Close();
+                ofrmSelectDeletedNumber.Dispose();
+                iRet = 1;
             }
             catch (Exception exception)
             {
@@ -1898,7 +1827,7 @@ namespace NumberGenerator
                 }
                 sErr = exception.Message;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -1908,14 +1837,14 @@ namespace NumberGenerator
         public int UpdateDeletedStatusOfGeneratedNumber(int iTemplateId, string sGenNumber, int iStatus, ref string sErr)
         {
             string[] sqlCommands = new string[1];
-            string[] strArray2 = new string[1];
-            int num = -1;
+            string[] sResults = new string[1];
+            int iRet = -1;
             try
             {
                 // The number is matched as a Unicode literal, together with its template id.
                 sqlCommands[0] = "UPDATE NGEN_NUMBER_DETAILS SET IS_DELETED=" + iStatus.ToString() + " WHERE TEMPLATE_ID=" + iTemplateId.ToString() + " AND GEN_NO=N'" + this.oTools.CompileSQL(sGenNumber) + "'";
-                num = this.oTools.ExecuteSQL(this.oTools.Native, sqlCommands, ref strArray2, ref sErr);
-                if (num == -1)
+                iRet = this.oTools.ExecuteSQL(this.oTools.Native, sqlCommands, ref sResults, ref sErr);
+                if (iRet == -1)
                 {
                     sErr = MsgManager.GetMessage("M_7367") + sErr;
                 }
@@ -1930,9 +1859,9 @@ namespace NumberGenerator
                 {
                 }
                 sErr = exception.Message;
-                num = -1;
+                iRet = -1;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -1941,28 +1870,28 @@ namespace NumberGenerator
         /// </summary>
         public int GetNumGenTemplate(ref int iTmplId, ref string sTmplCode, ref string sTmplDesc, ref string sErr)
         {
-            int num = 1;
+            int iRet = 1;
             try
             {
-                frmSelectNumberGenration generation = new frmSelectNumberGenration(ref this.oTools);
-                generation.ShowDialog();
-                if (generation.IsAction == false)
+                frmSelectNumberGenration ofrmSelectNumberGenration = new frmSelectNumberGenration(ref this.oTools);
+                ofrmSelectNumberGenration.ShowDialog();
+                if (ofrmSelectNumberGenration.IsAction == false)
                 {
-                    generation.Dispose();
+                    ofrmSelectNumberGenration.Dispose();
                     return 0;
                 }
-                iTmplId = generation.iTMPLID;
-                sTmplCode = generation.sTmplCode;
-                sTmplDesc = generation.sTmplDescr;
-                generation.Close();
-                generation.Dispose();
+                iTmplId = ofrmSelectNumberGenration.iTMPLID;
+                sTmplCode = ofrmSelectNumberGenration.sTmplCode;
+                sTmplDesc = ofrmSelectNumberGenration.sTmplDescr;
+                ofrmSelectNumberGenration.Close();
+                ofrmSelectNumberGenration.Dispose();
             }
             catch (Exception exception)
             {
-                num = -1;
+                iRet = -1;
                 sErr = exception.Message;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -1972,7 +1901,7 @@ namespace NumberGenerator
         /// </summary>
         public int GetListofAutoGenBlocks(int iTemplateId, int iOrderId, string sTranTypeCode, ref DataSet oDsAutogenBlocks, ref string rsErr)
         {
-            int num = -1;
+            int iRet = -1;
             string[] sqlCommands = new string[1];
             try
             {
@@ -1985,10 +1914,10 @@ namespace NumberGenerator
                     + " AND ORD_AUTO_GEN.TRANS_TYPE_CODE = N'" + this.oTools.CompileSQL(sTranTypeCode) + "' AND ORD_AUTO_GEN.BLK_ID=BLK_MST.BLOCK_ID " 
                     + " WHERE TEMP_DET.TEMPLATE_ID = " + iTemplateId.ToString() + " AND UPPER(BLK_MST.BLOCK_TYPE)= 'AUTOGENERATE'";
 
-                num = this.oTools.GetData(this.oTools.Native, sqlCommands, ref oDsAutogenBlocks, ref rsErr);
-                if (num != 1)
+                iRet = this.oTools.GetData(this.oTools.Native, sqlCommands, ref oDsAutogenBlocks, ref rsErr);
+                if (iRet != 1)
                 {
-                    return num;
+                    return iRet;
                 }
             }
             catch (Exception exception)
@@ -2001,10 +1930,10 @@ namespace NumberGenerator
                 {
                 }
                 rsErr = exception.Message;
-                num = -1;
-                return num;
+                iRet = -1;
+                return iRet;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -2013,66 +1942,66 @@ namespace NumberGenerator
         /// </summary>
         public int ValidateStartNumberForAutoGenBlocks(ref DataSet oDsAutogenBlocks, ref DataSet oDsErr, ref string rsErr)
         {
-            int num = -1;
-            decimal num2 = decimal.MinusOne;
-            decimal num3 = decimal.MinusOne;
-            DataTable table = new DataTable("ERROR");
-            table.Columns.Add("BLK_CODE", typeof(string)).Caption = "Block Code";
-            table.Columns.Add("BLK_DESC", typeof(string)).Caption = "Block Description";
-            table.Columns.Add("BLK_END_NO", typeof(decimal)).Caption = "Block End Number";
-            table.Columns.Add("START_SERIAL_NO", typeof(decimal)).Caption = "Block Start Serial Number";
-            table.Columns.Add("ERROR", typeof(string)).Caption = "Error";
-            table.AcceptChanges();
-            table.Columns["BLK_CODE"].Caption = "Block Code";
+            int iRet = -1;
+            decimal dStartSerialNo = decimal.MinusOne;
+            decimal dEndNo = decimal.MinusOne;
+            DataTable dtError = new DataTable("ERROR");
+            dtError.Columns.Add("BLK_CODE", typeof(string)).Caption = "Block Code";
+            dtError.Columns.Add("BLK_DESC", typeof(string)).Caption = "Block Description";
+            dtError.Columns.Add("BLK_END_NO", typeof(decimal)).Caption = "Block End Number";
+            dtError.Columns.Add("START_SERIAL_NO", typeof(decimal)).Caption = "Block Start Serial Number";
+            dtError.Columns.Add("ERROR", typeof(string)).Caption = "Error";
+            dtError.AcceptChanges();
+            dtError.Columns["BLK_CODE"].Caption = "Block Code";
 
             try
             {
                 if (((oDsAutogenBlocks != null) && (oDsAutogenBlocks.Tables.Count > 0)) && (oDsAutogenBlocks.Tables[0].Rows.Count > 0))
                 {
-                    num = 1;
-                    foreach (DataRow row in oDsAutogenBlocks.Tables[0].Rows)
+                    iRet = 1;
+                    foreach (DataRow drBlock in oDsAutogenBlocks.Tables[0].Rows)
                     {
                         // Values that fail to parse become 0. An empty START_SERIAL_NO therefore
                         // passes as 0, while an empty END_NO makes any positive start fail. For
                         // example, start 120 with end 99 is flagged.
-                        decimal.TryParse(row["END_NO"].ToString(), out num3);
-                        decimal.TryParse(row["START_SERIAL_NO"].ToString(), out num2);
-                        if (num2 > num3)
+                        decimal.TryParse(drBlock["END_NO"].ToString(), out dEndNo);
+                        decimal.TryParse(drBlock["START_SERIAL_NO"].ToString(), out dStartSerialNo);
+                        if (dStartSerialNo > dEndNo)
                         {
-                            DataRow row2 = table.NewRow();
-                            row2["BLK_CODE"] = row["BLOCK_CODE"];
-                            row2["BLK_DESC"] = row["BLOCK_DESC"];
-                            row2["BLK_END_NO"] = row["END_NO"];
-                            row2["START_SERIAL_NO"] = row["START_SERIAL_NO"];
-                            row2["ERROR"] = "The starting serial number of the block is greater than finish number.";
-                            num = -1;
+                            DataRow drError = dtError.NewRow();
+                            drError["BLK_CODE"] = drBlock["BLOCK_CODE"];
+                            drError["BLK_DESC"] = drBlock["BLOCK_DESC"];
+                            drError["BLK_END_NO"] = drBlock["END_NO"];
+                            drError["START_SERIAL_NO"] = drBlock["START_SERIAL_NO"];
+                            drError["ERROR"] = "The starting serial number of the block is greater than finish number.";
+                            iRet = -1;
                             rsErr = MsgManager.GetMessage("M_3576");
-                            table.Rows.Add(row2);
+                            dtError.Rows.Add(drError);
                         }
                         else
                         {
                             // Passing rows are written back as a parsed decimal, so a null start
                             // becomes 0.
-                            row["START_SERIAL_NO"] = num2;
+                            drBlock["START_SERIAL_NO"] = dStartSerialNo;
                         }
                     }
                 }
 
                 // Columns are renamed to the display captions only after the loop, because the
                 // rows above are filled by the short names.
-                table.Columns["BLK_CODE"].ColumnName = "Block Code";
-                table.Columns["BLK_DESC"].ColumnName = "Block Description";
-                table.Columns["BLK_END_NO"].ColumnName = "Block End Number";
-                table.Columns["START_SERIAL_NO"].ColumnName = "Block Start Serial Number";
-                table.Columns["ERROR"].ColumnName = "Error Message";
+                dtError.Columns["BLK_CODE"].ColumnName = "Block Code";
+                dtError.Columns["BLK_DESC"].ColumnName = "Block Description";
+                dtError.Columns["BLK_END_NO"].ColumnName = "Block End Number";
+                dtError.Columns["START_SERIAL_NO"].ColumnName = "Block Start Serial Number";
+                dtError.Columns["ERROR"].ColumnName = "Error Message";
                 // Errors from several calls collect in one ERROR table.
                 if (oDsErr.Tables.Contains("ERROR"))
                 {
-                    oDsErr.Tables["ERROR"].Merge(table);
+                    oDsErr.Tables["ERROR"].Merge(dtError);
                 }
                 else
                 {
-                    oDsErr.Tables.Add(table);
+                    oDsErr.Tables.Add(dtError);
                 }
             }
             catch (Exception exception)
@@ -2085,9 +2014,9 @@ namespace NumberGenerator
                 {
                 }
                 rsErr = exception.Message;
-                num = -1;
+                iRet = -1;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -2096,19 +2025,19 @@ namespace NumberGenerator
         /// </summary>
         public bool HasDeletedNumbers(int iTemplateId)
         {
-            bool flag = false;
+            bool bResult = false;
             string[] sqlCommands = new string[1];
-            DataSet set = new DataSet();
+            DataSet oDsCount = new DataSet();
             string rsMsg = string.Empty;
             try
             {
                 sqlCommands[0] = "*,SELECT COUNT(ND.TEMPLATE_ID) AS CNT FROM NGEN_NUMBER_DETAILS ND INNER JOIN NGEN_TEMPLATE_MASTER TM ON ND.TEMPLATE_ID=TM.TEMPLATE_ID WHERE ND.IS_DELETED=1 AND ND.TEMPLATE_ID=" + iTemplateId.ToString();
 
-                if (this.oTools.GetData(this.oTools.Native, sqlCommands, ref set, ref rsMsg) == 1)
+                if (this.oTools.GetData(this.oTools.Native, sqlCommands, ref oDsCount, ref rsMsg) == 1)
                 {
-                    if (set != null && set.Tables.Count > 0 && set.Tables[0].Rows.Count > 0 && Convert.ToInt32(set.Tables[0].Rows[0]["CNT"].ToString()) > 0)
+                    if (oDsCount != null && oDsCount.Tables.Count > 0 && oDsCount.Tables[0].Rows.Count > 0 && Convert.ToInt32(oDsCount.Tables[0].Rows[0]["CNT"].ToString()) > 0)
                     {
-                        flag = true;
+                        bResult = true;
                     }
                 }
             }
@@ -2124,11 +2053,11 @@ namespace NumberGenerator
             }
             finally
             {
-                set = null;
+                oDsCount = null;
                 rsMsg = null;
                 sqlCommands = null;
             }
-            return flag;
+            return bResult;
         }
 
         /// <summary>
@@ -2138,10 +2067,10 @@ namespace NumberGenerator
         /// </summary>
         public int ShowRememberMessage(bool bIsChkVisible, Enumerators.MessagesDialog.MessageType eMessageDialog, int iTemplate_id, ref bool bresult)
         {
-            int num = -1;
+            int iRet = -1;
             string[] sqlCommands = new string[1];
-            string[] strArray2 = new string[1];
-            DataSet set = new DataSet();
+            string[] sResults = new string[1];
+            DataSet oDsSetting = new DataSet();
             string rsMsg = string.Empty;
             string columnName = string.Empty;
             string message = string.Empty;
@@ -2154,14 +2083,14 @@ namespace NumberGenerator
                 message = Enumerators.MessagesDialog.MessageMappColumn[(int)eMessageDialog, 1];
         
                 sqlCommands[0] = "*,SELECT " + columnName + " FROM NGEN_MESSAGE_SETTING WHERE TMPL_ID =" + iTemplate_id.ToString() + " AND LOGIN_NAME = N'" + this.oTools.CompileSQL(this.oTools.LoginName) + "'";
-                num = this.oTools.GetData(this.oTools.Native, sqlCommands, ref set, ref rsMsg);
-                if (num < 0)
+                iRet = this.oTools.GetData(this.oTools.Native, sqlCommands, ref oDsSetting, ref rsMsg);
+                if (iRet < 0)
                 {
                     throw new Exception(rsMsg);
                 }
-                if ((set != null) && (set.Tables.Count > 0) && (set.Tables[0].Rows.Count > 0))
+                if ((oDsSetting != null) && (oDsSetting.Tables.Count > 0) && (oDsSetting.Tables[0].Rows.Count > 0))
                 {
-                    int.TryParse(set.Tables[0].Rows[0][columnName].ToString(), out result);
+                    int.TryParse(oDsSetting.Tables[0].Rows[0][columnName].ToString(), out result);
                 }
                 else
                 {
@@ -2170,34 +2099,34 @@ namespace NumberGenerator
 
                 if (result == 0)
                 {
-                    frmMappMessage message2 = new frmMappMessage(bIsChkVisible, message);
-                    message2.ShowDialog();
+                    frmMappMessage ofrmMappMessage = new frmMappMessage(bIsChkVisible, message);
+                    ofrmMappMessage.ShowDialog();
 
                     // bresult changes only for Yes or No. Any other button leaves the caller's
                     // value, and the callers here start it at false.
-                    if (message2.eButton == CustomMessageBoxButton.Yes)
+                    if (ofrmMappMessage.eButton == CustomMessageBoxButton.Yes)
                     {
                         bresult = true;
                     }
-                    else if (message2.eButton == CustomMessageBoxButton.No)
+                    else if (ofrmMappMessage.eButton == CustomMessageBoxButton.No)
                     {
                         bresult = false;
                     }
 
                     // Inserts or updates this login's choice so the next call can skip the dialog.
-                    sqlCommands[0] = "IF EXISTS (SELECT LOGIN_NAME FROM NGEN_MESSAGE_SETTING WHERE TMPL_ID=" + iTemplate_id.ToString() + " AND LOGIN_NAME = N'" + this.oTools.CompileSQL(this.oTools.LoginName) + "') UPDATE NGEN_MESSAGE_SETTING SET " + columnName + " = " + message2.iMsgDontShowAgain.ToString() + " WHERE TMPL_ID=" + iTemplate_id.ToString() + " AND " + " LOGIN_NAME = N'" + this.oTools.CompileSQL(this.oTools.LoginName) + "' ELSE INSERT INTO NGEN_MESSAGE_SETTING (LOGIN_NAME,TMPL_ID," + columnName + ") VALUES (N'" + this.oTools.CompileSQL(this.oTools.LoginName) + "'," + iTemplate_id.ToString() + "," + message2.iMsgDontShowAgain.ToString() + ")";
-                    num = this.oTools.ExecuteSQL(this.oTools.Native, sqlCommands, ref strArray2, ref rsMsg);
-                    message2.Dispose();
+                    sqlCommands[0] = "IF EXISTS (SELECT LOGIN_NAME FROM NGEN_MESSAGE_SETTING WHERE TMPL_ID=" + iTemplate_id.ToString() + " AND LOGIN_NAME = N'" + this.oTools.CompileSQL(this.oTools.LoginName) + "') UPDATE NGEN_MESSAGE_SETTING SET " + columnName + " = " + ofrmMappMessage.iMsgDontShowAgain.ToString() + " WHERE TMPL_ID=" + iTemplate_id.ToString() + " AND " + " LOGIN_NAME = N'" + this.oTools.CompileSQL(this.oTools.LoginName) + "' ELSE INSERT INTO NGEN_MESSAGE_SETTING (LOGIN_NAME,TMPL_ID," + columnName + ") VALUES (N'" + this.oTools.CompileSQL(this.oTools.LoginName) + "'," + iTemplate_id.ToString() + "," + ofrmMappMessage.iMsgDontShowAgain.ToString() + ")";
+                    iRet = this.oTools.ExecuteSQL(this.oTools.Native, sqlCommands, ref sResults, ref rsMsg);
+                    ofrmMappMessage.Dispose();
                 }
                 else
                 {
-                    num = 1;
+                    iRet = 1;
                     bresult = false;
                 }
             }
             catch (Exception exception)
             {
-                num = -1;
+                iRet = -1;
                 try
                 {
                     this.oTools.ErrorLog(exception.ToString(), exception.Message, "ShowRememberMessage", "NumberGen", "NumberGenerator");
@@ -2209,10 +2138,10 @@ namespace NumberGenerator
             finally
             {
                 sqlCommands = null;
-                strArray2 = null;
-                set = null;
+                sResults = null;
+                oDsSetting = null;
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -2221,20 +2150,18 @@ namespace NumberGenerator
         /// </summary>
         public int Update_ObjectInfo(int iTemplate_id, string sGenNo, int iObjectId, Shared.NucleusEnumerators.Nucleus_Objects eObjType)
         {
-            string[] sqlCommands = new string[1];
-            string[] strArray2 = new string[1];
             string rsMsg = string.Empty;
-            int num = -1;
+            int iRet = -1;
             try
             {
-                Nucleus_GateWay.cNumberGenerator generator = null;
-                generator = new Nucleus_GateWay.cNumberGenerator(ref this.oTools);
+                Nucleus_GateWay.cNumberGenerator oGenerator = null;
+                oGenerator = new Nucleus_GateWay.cNumberGenerator(ref this.oTools);
 
-                if (generator.UpdateNumberGenerationStatus(this.oTools.CompileSQL(sGenNo.Trim()), (int)eObjType, iObjectId, ref rsMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
+                if (oGenerator.UpdateNumberGenerationStatus(this.oTools.CompileSQL(sGenNo.Trim()), (int)eObjType, iObjectId, ref rsMsg) != NucleusEnumerators.ReturnCode_Nucleus.Success)
                 {
                     throw new Exception(rsMsg);
                 }
-                num = 1;
+                iRet = 1;
             }
             catch (Exception exception)
             {
@@ -2246,7 +2173,7 @@ namespace NumberGenerator
                 {
                 }
             }
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -2256,15 +2183,15 @@ namespace NumberGenerator
         public int UpdateDeletedStatusOfGeneratedNumber(ObjectType eObjectType, string sGenNumber, int iStatus, ref string sErr)
         {
             string[] sqlCommands = new string[1];
-            string[] strArray2 = new string[1];
-            int num = -1;
+            string[] sResults = new string[1];
+            int iRet = -1;
             try
             {
                 sqlCommands[0] = "UPDATE NGEN_NUMBER_DETAILS SET IS_DELETED=" + iStatus.ToString() + " WHERE OBJ_TYPE=" + ((int)eObjectType).ToString() + "  AND GEN_NO=N'" + this.oTools.CompileSQL(sGenNumber) + "'";
                 
-                num = this.oTools.ExecuteSQL(this.oTools.Native, sqlCommands, ref strArray2, ref sErr);
+                iRet = this.oTools.ExecuteSQL(this.oTools.Native, sqlCommands, ref sResults, ref sErr);
                 
-                if (num == -1)
+                if (iRet == -1)
                 {
                     sErr = MsgManager.GetMessage("M_7367") + sErr;
                 }
@@ -2279,16 +2206,16 @@ namespace NumberGenerator
                 {
                 }
                 sErr = exception.Message;
-                num = -1;
+                iRet = -1;
             }
-            return num;
+            return iRet;
         }
 
         public int UpdateDeletedStatusOfGeneratedNumber(ObjectType eObjectType, string sGenNumber, int iStatus, int iObjectId, ref string sErr)
         {
-            int num = 1;
+            int iRet = 1;
 
-            return num;
+            return iRet;
         }
 
         /// <summary>
@@ -2297,16 +2224,16 @@ namespace NumberGenerator
         /// </summary>
         public void IncludeColumnsInInsertQuery(string sTableName, ref string sColumnNameWithCommaSeperation, ref string sErr)
         {
-            DataSet set = new DataSet();
+            DataSet oDsColumns = new DataSet();
             string[] sqlCommands = new string[1];
-            int num = -1;
+            int iRet = -1;
             try
             {
                 sqlCommands[0] = string.Format("*,SELECT NAME FROM SYS.COLUMNS WHERE OBJECT_NAME(OBJECT_ID) = N'{0}'", this.oTools.CompileSQL(sTableName));
-                num = this.oTools.GetData(this.oTools.Native, sqlCommands, ref set, ref sErr);
-                if ((set != null) && (set.Tables.Count > 0) && (set.Tables[0].Rows.Count > 0))
+                iRet = this.oTools.GetData(this.oTools.Native, sqlCommands, ref oDsColumns, ref sErr);
+                if ((oDsColumns != null) && (oDsColumns.Tables.Count > 0) && (oDsColumns.Tables[0].Rows.Count > 0))
                 {
-                    List<object> list = (from rTemp in set.Tables[0].AsEnumerable() select rTemp["NAME"]).ToList<object>();
+                    List<object> list = (from rTemp in oDsColumns.Tables[0].AsEnumerable() select rTemp["NAME"]).ToList<object>();
                     // Only the exact name "rowguid" is removed. List.Contains compares the boxed
                     // strings by value.
                     if (list.Contains("rowguid"))
@@ -2327,7 +2254,7 @@ namespace NumberGenerator
             }
             finally
             {
-                set = null;
+                oDsColumns = null;
             }
         }
     }
