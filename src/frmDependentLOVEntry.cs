@@ -103,7 +103,7 @@ namespace NumberGenerator
             Shared.NucleusEnumerators.ReturnCode_Nucleus enumReturnCode = Shared.NucleusEnumerators.ReturnCode_Nucleus.Failed;
             try
             {
-                if ((int)oEngine.GetSchemaManageLOV(0, ref oDs, ref rsErr) == -1)
+                if ((int)oEngine.GetSchemaManageLOV((int)Shared.NucleusEnumerators.Operation.ADD, ref oDs, ref rsErr) == -1)
                 {
                     throw (new Exception(rsErr));
                 }
@@ -129,7 +129,7 @@ namespace NumberGenerator
                     oDs.Tables["INPUT_DEPENDENT_BLOCK_DETAILS"].Rows.Add(oDR);
                 }
 
-                enumReturnCode = oEngine.ManageLOV(0, ref oDs, ref rsErr);
+                enumReturnCode = oEngine.ManageLOV((int)Shared.NucleusEnumerators.Operation.ADD, ref oDs, ref rsErr);
                 if (enumReturnCode == Shared.NucleusEnumerators.ReturnCode_Nucleus.Failed)
                 {
                     throw (new Exception(rsErr));
@@ -177,7 +177,7 @@ namespace NumberGenerator
             else if (sDataType.ToUpper() == "ALPHABET")
                 oDr = oDSIndLOV.Tables[0].Rows.Find(sValue);
 
-            if ((int)oEngine.GetSchemaManageLOV(1, ref oDs, ref rsErr) == -1)
+            if ((int)oEngine.GetSchemaManageLOV((int)Shared.NucleusEnumerators.Operation.EDIT, ref oDs, ref rsErr) == -1)
             {
                 throw (new Exception(rsErr));
             }
@@ -191,7 +191,7 @@ namespace NumberGenerator
             oDR["DESCRIPTION"] = txtDesc.Text.Trim();
             oDs.Tables["INPUT_MAIN"].Rows.Add(oDR);
 
-            enumReturnCode = oEngine.ManageLOV(1, ref oDs, ref rsErr);
+            enumReturnCode = oEngine.ManageLOV((int)Shared.NucleusEnumerators.Operation.EDIT, ref oDs, ref rsErr);
             if (enumReturnCode == Shared.NucleusEnumerators.ReturnCode_Nucleus.Failed)
             {
                 throw (new Exception(rsErr));

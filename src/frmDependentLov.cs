@@ -167,7 +167,7 @@ namespace NumberGenerator
                 else if (sDataType.ToUpper() == "ALPHABET")
                     odr2 = oDsLOV.Tables[0].Rows.Find(sValue);
 
-                if (objNumGen.GetSchemaManageLOV(2, ref ods, ref rsErr) == NucleusEnumerators.ReturnCode_Nucleus.Failed)
+                if (objNumGen.GetSchemaManageLOV((int)NucleusEnumerators.Operation.DELETE, ref ods, ref rsErr) == NucleusEnumerators.ReturnCode_Nucleus.Failed)
                 {
                     throw (new Exception(rsErr));
                 }
@@ -181,7 +181,7 @@ namespace NumberGenerator
 
                 // The same mode 2 goes to GetSchemaManageLOV above. Keep the two calls in step so
                 // the request matches its schema.
-                eRetCode = objNumGen.ManageLOV(2, ref ods, ref rsErr);
+                eRetCode = objNumGen.ManageLOV((int)NucleusEnumerators.Operation.DELETE, ref ods, ref rsErr);
                 if (eRetCode == NucleusEnumerators.ReturnCode_Nucleus.Failed)
                 {
                     throw (new Exception(rsErr));

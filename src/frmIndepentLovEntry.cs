@@ -127,7 +127,7 @@ namespace NumberGenerator
 
             try
             {
-                if (oCNumGen.GetSchemaManageLOV(0, ref oDsInput, ref rsErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.ERROR)
+                if (oCNumGen.GetSchemaManageLOV((int)Shared.NucleusEnumerators.Operation.ADD, ref oDsInput, ref rsErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.ERROR)
                 {
                     throw new Exception(rsErr);
                 }
@@ -144,7 +144,7 @@ namespace NumberGenerator
                 oDsInput.Tables["INPUT_MAIN"].Rows.Add(drrow);
 
 
-                iRetVal = oCNumGen.ManageLOV(0, ref oDsInput, ref rsErr);
+                iRetVal = oCNumGen.ManageLOV((int)Shared.NucleusEnumerators.Operation.ADD, ref oDsInput, ref rsErr);
                 if (iRetVal == Shared.NucleusEnumerators.ReturnCode_Nucleus.ERROR)
                 {
                     throw new Exception(rsErr);
@@ -200,7 +200,7 @@ namespace NumberGenerator
 
 
 
-            if (oCNumGen.GetSchemaManageLOV(1, ref oDsInput, ref rsErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.ERROR)
+            if (oCNumGen.GetSchemaManageLOV((int)Shared.NucleusEnumerators.Operation.EDIT, ref oDsInput, ref rsErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.ERROR)
             {
                 throw new Exception(rsErr);
             }
@@ -216,7 +216,7 @@ namespace NumberGenerator
             oDsInput.Tables["INPUT_MAIN"].Rows.Add(drrow);
 
 
-            iRetVal = oCNumGen.ManageLOV(1, ref oDsInput, ref rsErr);
+            iRetVal = oCNumGen.ManageLOV((int)Shared.NucleusEnumerators.Operation.EDIT, ref oDsInput, ref rsErr);
             if (iRetVal == Shared.NucleusEnumerators.ReturnCode_Nucleus.ERROR)
             {
                 throw new Exception(rsErr);

@@ -75,16 +75,16 @@ namespace Nucleus_GateWay
         public ReturnCode_Nucleus GetSchemaManageLOV(int iMode, ref DataSet roDs, ref string rsErr)
         {
             roDs = new DataSet();
-            if (iMode == 0)
+            if (iMode == (int)NucleusEnumerators.Operation.ADD)
             {
                 AddTable(roDs, "INPUT_MAIN", "PROCESS_ID", typeof(int), "TEMPLATE_ID", typeof(int), "BLOCK_ID", typeof(int), "VALUE", typeof(string), "DESCRIPTION", typeof(string), "NGEN_LIST_ID", typeof(int));
                 AddTable(roDs, "INPUT_DEPENDENT_BLOCK_DETAILS", "PROCESS_ID", typeof(int), "BLOCK_ID", typeof(int), "VALUE", typeof(string));
             }
-            else if (iMode == 1)
+            else if (iMode == (int)NucleusEnumerators.Operation.EDIT)
             {
                 AddTable(roDs, "INPUT_MAIN", "PROCESS_ID", typeof(int), "NGEN_LIST_ID", typeof(int), "VALUE", typeof(string), "DESCRIPTION", typeof(string));
             }
-            else if (iMode == 2)
+            else if (iMode == (int)NucleusEnumerators.Operation.DELETE)
             {
                 AddTable(roDs, "INPUT_MAIN", "PROCESS_ID", typeof(int), "NGEN_LIST_ID", typeof(int));
             }
@@ -513,7 +513,7 @@ namespace Nucleus_GateWay
                 using (MySqlConnection oCon = Connect())
                 using (MySqlTransaction oTrans = oCon.BeginTransaction())
                 {
-                    if (iMode == 0)
+                    if (iMode == (int)NucleusEnumerators.Operation.ADD)
                     {
                         int iTemplateId = Convert.ToInt32(oMain["TEMPLATE_ID"]);
                         int iBlockId = Convert.ToInt32(oMain["BLOCK_ID"]);
@@ -544,14 +544,14 @@ namespace Nucleus_GateWay
                         oMain["NGEN_LIST_ID"] = iListId;
                         roDs.AcceptChanges();
                     }
-                    else if (iMode == 1)
+                    else if (iMode == (int)NucleusEnumerators.Operation.EDIT)
                     {
                         if (Command(oCon, oTrans, "UPDATE NGEN_LIST_VALUES SET DESCRIPTION = @desc WHERE NGEN_LIST_ID = @id",
                             "@desc", oMain["DESCRIPTION"].ToString().Trim(), "@id", Convert.ToInt32(oMain["NGEN_LIST_ID"])).ExecuteNonQuery() == 0)
                             throw new Exception("The value no longer exists.");
                         oTrans.Commit();
                     }
-                    else if (iMode == 2)
+                    else if (iMode == (int)NucleusEnumerators.Operation.DELETE)
                     {
                         int iListId = Convert.ToInt32(oMain["NGEN_LIST_ID"]);
                         Command(oCon, oTrans, "DELETE FROM NGEN_LIST_DEPENDENT_VALUES WHERE NGEN_LIST_ID = @id", "@id", iListId).ExecuteNonQuery();
