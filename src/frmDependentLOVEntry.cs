@@ -103,7 +103,7 @@ namespace NumberGenerator
             Shared.NucleusEnumerators.ReturnCode_Nucleus enumReturnCode = Shared.NucleusEnumerators.ReturnCode_Nucleus.Failed;
             try
             {
-                if ((int)oEngine.GetSchemaManageLOV((int)Shared.NucleusEnumerators.Operation.ADD, ref oDs, ref rsErr) == -1)
+                if (oEngine.GetSchemaManageLOV((int)Shared.NucleusEnumerators.Operation.ADD, ref oDs, ref rsErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.Failed)
                 {
                     throw (new Exception(rsErr));
                 }
@@ -177,7 +177,7 @@ namespace NumberGenerator
             else if (sDataType.ToUpper() == "ALPHABET")
                 oDr = oDSIndLOV.Tables[0].Rows.Find(sValue);
 
-            if ((int)oEngine.GetSchemaManageLOV((int)Shared.NucleusEnumerators.Operation.EDIT, ref oDs, ref rsErr) == -1)
+            if (oEngine.GetSchemaManageLOV((int)Shared.NucleusEnumerators.Operation.EDIT, ref oDs, ref rsErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.Failed)
             {
                 throw (new Exception(rsErr));
             }

@@ -828,7 +828,7 @@ namespace NumberGenerator
                         ReturnCode_Nucleus iRetVal = ReturnCode_Nucleus.Failed;
 
                         /*retrieve step 1: Create schema*/
-                        if ((int)oobjNumberGen.GetSchemaGetLOVDetails(ref oDsInput, ref sErr) == (int)(ReturnCode_Nucleus.Failed))
+                        if (oobjNumberGen.GetSchemaGetLOVDetails(ref oDsInput, ref sErr) == ReturnCode_Nucleus.Failed)
                         {
                             throw new Exception(sErr);
                         }

@@ -310,7 +310,7 @@ namespace NumberGenerator
             Shared.NucleusEnumerators.ReturnCode_Nucleus retCode = Shared.NucleusEnumerators.ReturnCode_Nucleus.UNEXPECTED_ERROR;
 			try
 			{
-                if ((int)oNGen.GetSchemaGetLOVDetails(ref oDsInput, ref rsErr) == (int)Shared.NucleusEnumerators.ReturnCode_Nucleus.UNEXPECTED_ERROR)	
+                if (oNGen.GetSchemaGetLOVDetails(ref oDsInput, ref rsErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.UNEXPECTED_ERROR)	
 				{					
                     throw (new Exception(rsErr));
 				}
@@ -372,7 +372,7 @@ namespace NumberGenerator
 				else if(sDataType.ToUpper() == "ALPHABET")
 					oRow = oDsLOV.Tables[0].Rows.Find(sValue);
                 //LOV DELETE START
-                if ((int)oNGen.GetSchemaManageLOV((int)Shared.NucleusEnumerators.Operation.DELETE, ref oDs, ref rsErr) == (int)Shared.NucleusEnumerators.ReturnCode_Nucleus.UNEXPECTED_ERROR)	
+                if (oNGen.GetSchemaManageLOV((int)Shared.NucleusEnumerators.Operation.DELETE, ref oDs, ref rsErr) == Shared.NucleusEnumerators.ReturnCode_Nucleus.UNEXPECTED_ERROR)	
 				{					
                     throw (new Exception(rsErr));
 				}
