@@ -1634,8 +1634,8 @@ namespace NumberGenerator
 
                         }
                     }
-                    FillBlocks(iObjectId);
                     FillDependentBlocks(iObjectId);
+                    FillBlocks(iObjectId);
                     try
                     {
                         cboTemplate.SelectedIndexChanged -= new EventHandler(this.cboTemplate_SelectedIndexChanged);
@@ -1696,8 +1696,8 @@ namespace NumberGenerator
 
                                 if (iCorrTemplate > 0)
                                 {
-                                    FillBlocks(iCorrTemplate);
                                     FillDependentBlocks(iCorrTemplate);
+                                    FillBlocks(iCorrTemplate);
 
 
                                     if (FillTemplates((int)Nucleus_Objects.CORRESPONDENCE_SETUP, ref sErr) == 1)
@@ -1759,8 +1759,8 @@ namespace NumberGenerator
                             }
                         }
                     }
-                    FillBlocks(iObjectId);
                     FillDependentBlocks(iObjectId);
+                    FillBlocks(iObjectId);
                     try
                     {
                         // The handler stays detached for this whole block, so none of the
@@ -1926,8 +1926,8 @@ namespace NumberGenerator
                             }
                         }
                     }
-                    FillBlocks(iObjectId);
                     FillDependentBlocks(iObjectId);
+                    FillBlocks(iObjectId);
                     ShowPreview();
                     int[] selRows = new int[gvSelectedBlks.SelectedRowsCount];
                     

@@ -89,6 +89,21 @@ namespace NumberGenerator.Tests
         }
 
         [Fact]
+        public void The_dialog_opens_on_a_template_whose_first_block_is_an_LOV_with_no_message()
+        {
+            Db.Exec("INSERT INTO NGEN_BLOCK_MASTER (BLOCK_ID, BLOCK_CODE, BLOCK_DESC, BLOCK_TYPE, LENGTH, DATA_TYPE) VALUES (9505, 'T7G_LOV', 'T7G discipline', 'LOV', 3, 'Alphabet')");
+            Template(9505, "9505,1,1,3,,", "9501,2,2,3,,");
+            string sNo = "", sErr = "";
+            int iTemplate = 0;
+            DataSet oDsUpdateFlag = null;
+
+            List<string> oSeen = Modal.Run(() =>
+                new NumberGen(ref oTools).Generate(9505, "TEMPLATE", Type.Missing, ref sNo, ref sErr, null, false, ref oDsUpdateFlag, ref iTemplate));
+
+            Assert.Single(oSeen);
+        }
+
+        [Fact]
         public void The_dialog_preview_puts_the_blocks_and_their_separators_in_DISPLAY_ORDER()
         {
             // T7G_DEPT comes first by POSITION, T7G_FIX first by DISPLAY_ORDER; T7G_DEPT, last
